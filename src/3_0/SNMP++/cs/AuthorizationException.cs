@@ -1,0 +1,9 @@
+namespace SnmpSharpNet
+{
+    public class SnmpAuthenticationException : SnmpException
+    {
+        public SnmpAuthenticationException(string msg) : base(msg)
+        {
+        }
+    }
+}

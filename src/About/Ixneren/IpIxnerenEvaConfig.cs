@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace Rensatix.Devices
+{
+    public class IpIxnerenEvaConfig : IpIxnerenConfig
+    {
+
+    }
+}

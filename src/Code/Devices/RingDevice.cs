@@ -1,0 +1,8 @@
+using System.Management;
+
+namespace Rensatix.Devices
+{
+    public class RingBaseStatus : BaseStatus
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Rensatix.DXF
+{
+    interface IDxfExport
+    {
+        String[] GetDxfLines();
+    }
+}

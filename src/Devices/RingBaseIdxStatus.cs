@@ -1,0 +1,7 @@
+using System.Linq.Expressions;
+
+namespace Rensatix.Devices {
+    public class RingBaseIdxStatus : IndexStatus {
+
+    }
+}

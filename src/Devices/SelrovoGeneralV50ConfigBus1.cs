@@ -1,0 +1,13 @@
+using System.Linq.Expressions;
+
+namespace Rensatix.Devices
+{
+    public class SelrovoGeneralV50ConfigBus1 : SelrovoGeneralV50Config
+    {
+        public bool EnabledBUS1
+        {
+            get { return (bool)ReadProperty(() => EnabledBUS1); }
+            set { WriteProperty(() => EnabledBUS1, value); }
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+
+namespace Rensatix.Devices
+{
+    public class CfgCreatorEthernetSwitchBusIoV41 : CfgCreator
+    {
+        public override List<BaseConfig> GetConfigs()
+        {
+            List<BaseConfig> list = base.GetConfigs();
+
+            list.Add(new EthernetSwitchBusV25Config());
+            list.Add(new EthernetSwitchIoV41Config());
+            return list;
+        }
+
+        protected override void SetConfigRW(BaseConfig c)
+        {
+            if (c.GetType().Equals(typeof(EthernetSwitchBusV25Config)))
+            {
+                EthernetSwitchBusV25Config cc = (EthernetSwitchBusV25Config)c;
+                SetCfgRW(() => cc.TcpPortBus, new PgmTcpPort(0));
+                SetCfgRW(() => cc.RxBusAddr, new PgmRxAddr25(1));
+                SetCfgRW(() => cc.TxBusAddr1, new PgmTxAddr25(1, 0));
+                SetCfgRW(() => cc.TxBusAddr2, new PgmTxAddr25(1, 1));
+                SetCfgRW(() => cc.TxBusAddr3, new PgmTxAddr25(1, 2));
+                SetCfgRW(() => cc.TxBusAddr4, new PgmTxAddr25(1, 3));
+                SetCfgRW(() => cc.TxBusAddr5, new PgmTxAddr25(1, 4));
+            }
+            else if (c.GetType().Equals(typeof(EthernetSwitchIoV41Config)))
+            {
+                EthernetSwitchIoV41Config cc = (EthernetSwitchIoV41Config)c;
+                SetCfgRW(() => cc.RxIoAddr, new PgmRxAddr25(2));
+                SetCfgRW(() => cc.TxIoAddr1, new PgmTxAddr25(2, 0));
+                SetCfgRW(() => cc.TxIoAddr2, new PgmTxAddr25(2, 1));
+                SetCfgRW(() => cc.TxIoAddr3, new PgmTxAddr25(2, 2));
+                SetCfgRW(() => cc.TxIoAddr4, new PgmTxAddr25(2, 3));
+                SetCfgRW(() => cc.TxIoAddr5, new PgmTxAddr25(2, 4));
+            }
+            else
+            {
+                base.SetConfigRW(c);
+            }
+        }
+    }
+}

@@ -1,0 +1,35 @@
+using Rensatix.Attributes;
+
+namespace Rensatix.Devices
+{
+    public class SensBaseConfig : BaseConfig
+    {
+        public SensBaseConfig()
+            : base()
+        { }
+    }
+
+    public class SensIndexBaseConfig : SensBaseConfig, IIndexConfig
+    {
+        private int xi;
+
+        [ValueDoNotDisplay]
+        public int Index { get => xi; set => xi = value; }
+
+        [ValueDoNotDisplay]
+        public override string Key => $"{base.Key}[{Index}]";
+
+        public SensIndexBaseConfig()
+            : base()
+        { }
+    }
+
+    public class SensBusV01Config : SensIndexBaseConfig
+    {
+        public int TimeoutIdle { get => (int)ReadProperty(() => TimeoutIdle); set => WriteProperty(() => TimeoutIdle, value); }
+
+        public SensBusV01Config()
+            : base()
+        { }
+    }
+}

@@ -1,0 +1,36 @@
+using Rensatix.Devices;
+using Rensatix.Resources;
+
+namespace Rensatix.Elements
+{
+	public class Switch2G104EW4PoeElement : SwitchEElement
+	{
+		public Switch2G104EW4PoeElement()
+			: base()
+		{
+		}
+
+		#region IDeviceIxneren Members
+		public override ProductIxneren DeviceProduct
+		{
+			get { return ProductIxneren.Device2G104E4Plus; }
+		}
+		#endregion
+
+		public override int TotalPort100Tx
+		{
+			get
+			{
+				return 4;
+			}
+		}
+
+		public override int TotalPort1000X
+		{
+			get
+			{
+				return 1;
+			}
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Events
+{
+    public class EventCollection : Rensatix.Tools.CollectionBaseEvent<Event>
+    {
+        public EventCollection()
+            : base()
+        {
+        }
+    }
+}

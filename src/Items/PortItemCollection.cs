@@ -1,0 +1,11 @@
+using Rensatix.Tools;
+
+namespace Rensatix.Items
+{
+    public class PortItemCollection : CollectionBaseEvent<PortItem>
+    {
+        public PortItemCollection()
+        {
+        }
+    }
+}

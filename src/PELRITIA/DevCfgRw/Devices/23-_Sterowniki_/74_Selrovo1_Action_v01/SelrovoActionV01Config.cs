@@ -1,0 +1,13 @@
+using Rensatix.Business;
+
+namespace Rensatix.Devices
+{
+    public class SelrovoActionV01Config : SelrovoTableBaseConfig
+    {
+        public SelrovoActionRow Action
+        {
+            get { return (SelrovoActionRow)ReadProperty(() => Action); }
+            set { WriteProperty(() => Action, value); }
+        }
+    }
+}

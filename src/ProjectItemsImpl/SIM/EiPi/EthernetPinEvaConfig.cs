@@ -1,0 +1,13 @@
+using Rensatix.Attributes;
+
+namespace Rensatix.Devices
+{
+  class EthernetPinEvaConfig : EipiBaseConfig
+	{
+        public IpAddr TxAddr
+        {
+            get { return (IpAddr)ReadProperty(() => TxAddr); }
+            set { WriteProperty(() => TxAddr, value); }
+        }
+    }
+}

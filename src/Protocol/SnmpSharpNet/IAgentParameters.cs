@@ -1,0 +1,12 @@
+using System;
+
+namespace SnmpSharpNet
+{
+    public interface IAgentParameters
+    {
+        SnmpVersion Version { get; }
+        bool Valid();
+        void InitializePacket(SnmpPacket packet);
+        object Clone();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Controls
+{
+    public enum WorkspaceMode
+    {
+        Move, Wire, Run
+    }
+}

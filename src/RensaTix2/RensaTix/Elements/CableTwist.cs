@@ -1,0 +1,11 @@
+namespace Rensatix.Elements
+{
+    public class CableTwistElement : CableElement
+    {
+        public CableTwistElement()
+            : base()
+        {
+
+        }
+    }
+}

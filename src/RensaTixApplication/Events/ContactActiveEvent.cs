@@ -1,0 +1,32 @@
+using System;
+using Rensatix.Elements;
+using Rensatix.Resources;
+
+namespace Rensatix.Events
+{
+    public class ContactActiveEvent : Event
+    {
+        public new ContactElement Contact { get { return 
+            (ContactElement)ReadProperty(() => Contact); } set { 
+                WriteProperty(() => Contact, value); } }
+       
+        public new bool Active { get { return 
+            (bool)ReadProperty(() => Active); } set { 
+                WriteProperty(() => Active, value); } }
+        
+        public ContactActiveEvent() 
+        { 
+            Contact = new ContactElement();
+            Active = false; 
+        }
+        
+        public override string EventText
+        {
+            get
+            {
+                return String.Format(Active ? EventStrings.ContactActive : 
+                    EventStrings.ContactNotActive, Contact.Name);
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Rensatix.Attributes;
+using Rensatix.Language;
+
+namespace Rensatix.Devices
+{
+    public class CameraTableBaseConfig : IndexConfig
+    {
+        [ValueDoNotDisplay]
+        public string CameraName { get; set; }
+
+        public CameraTableBaseConfig()
+            : base()
+        {
+        }
+    }
+}

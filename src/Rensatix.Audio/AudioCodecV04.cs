@@ -1,0 +1,6 @@
+using Rensatix.Devices;
+
+namespace Rensatix.Devices
+{
+    public enum AudioCodecV04 { Alaw, Ulaw }
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum AudioMode { Input, Output }
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum AudioModeDuplex { Input, Output, Duplex }
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum AudioModeV04 { Player, Recorder, Both }
+}

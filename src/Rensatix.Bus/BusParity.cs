@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum BusParity { None, Even, Odd, Space, Mark };
+}

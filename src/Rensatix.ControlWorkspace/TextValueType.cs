@@ -1,0 +1,6 @@
+using System.Windows.Forms;
+
+namespace Rensatix.Controls
+{
+    public enum TextValueType { Text, LongText, IpAddr, IpMask, MacAdr };
+}

@@ -1,0 +1,20 @@
+using System;
+
+namespace Rensatix.Attributes
+{
+    public class ValueMinValueAttribute : Attribute
+    {
+        private int anv;
+
+        public ValueMinValueAttribute(int m)
+        {
+            MinValue = m;
+        }
+
+        public int MinValue
+        {
+            get { return anv; }
+            set { anv = value; }
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IBasicConfig
+    {
+        BasicIxnerenConfig Basic { get; }
+    }
+}

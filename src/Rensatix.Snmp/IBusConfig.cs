@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IBusConfig
+    {
+        BusLan485V9Config Bus { get; }
+    }
+}

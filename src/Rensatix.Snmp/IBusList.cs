@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IBusList
+    {
+        BusList Buses { get; }        
+    }
+}

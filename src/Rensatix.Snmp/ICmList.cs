@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface ICmList
+    {
+        CmList Cm { get; }
+    }
+}

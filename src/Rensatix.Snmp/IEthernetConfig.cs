@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IEthernetConfig
+    {
+        EthernetLan485V9Config Ethernet { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IEthernetList
+    {
+        EthernetList Eths { get; }
+    }
+}

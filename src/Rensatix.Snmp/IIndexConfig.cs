@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IIndexConfig
+    {
+        int Index { get; set; }
+    }
+}

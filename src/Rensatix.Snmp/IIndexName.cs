@@ -1,0 +1,8 @@
+namespace Rensatix.Devices
+{
+    // for index and Name propriety
+    interface IIndexName
+    {
+        string IndexName { get; set; }
+    }
+}

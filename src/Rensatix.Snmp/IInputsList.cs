@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IInputsList
+    {
+        InputPinList Inputs {get;}
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IOutputsList
+    {
+        OutputPinList Outputs { get; }
+    }
+}

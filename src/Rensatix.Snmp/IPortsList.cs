@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IPortsList
+    {
+        PortsList Ports { get; }
+    }
+}

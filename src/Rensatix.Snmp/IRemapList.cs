@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IRemapList
+    {
+        RemapList Remap { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IRingConfig
+    {
+        RingIxnerenConfig Ring { get; }
+    }
+}

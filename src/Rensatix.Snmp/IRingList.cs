@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IRingList
+    {
+        RingList Rings { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface ISecurityConfig
+    {
+        SecurityIxnerenConfig Security { get; }
+    }
+}

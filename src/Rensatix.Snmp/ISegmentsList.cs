@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface ISegmentsList
+    {
+        SegmentList Segments { get; }
+    }
+}

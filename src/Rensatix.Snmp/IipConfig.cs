@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IIpConfig
+    {
+        IpIxnerenConfig Ip { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    interface IIpWatchList
+    {
+        IpWatchList IpWatch { get; }
+    }
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum BusModeRingIo { Rs485, Rs422 };
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum BusModeSwitchEV20 { Rs485, Expc, Galaxy, Dominus };
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Devices
+{
+    public abstract class BaseStatus : BaseConfig
+    {
+        public BaseStatus() : base()
+        {
+            SetReadCache(false);
+        }
+    }
+}

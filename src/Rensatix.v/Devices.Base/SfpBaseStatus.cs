@@ -1,0 +1,11 @@
+namespace Rensatix.Devices
+{
+    public class SfpBaseStatus : BaseStatus
+    {
+        public SfpBaseStatus()
+            : base()
+        {
+
+        }
+    }
+}

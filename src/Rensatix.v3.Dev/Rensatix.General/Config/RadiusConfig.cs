@@ -1,0 +1,8 @@
+namespace Rensatix.Config
+{
+    using Rensatix.Converters;
+
+    public class RadiusBaseConfig : BaseConfig
+    {
+    }
+}

@@ -1,0 +1,11 @@
+namespace Rensatix.Config
+{
+    public class SyslogV01Config : SyslogBaseConfig
+    {
+        public bool Enabled
+        {
+            get { return (bool)ReadProperty(() => Enabled); }
+            set { WriteProperty(() => Enabled, value); }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Rensatix.Config
+{
+    public class TcpConnEventPatternBaseConfig : TcpConnEventBaseConfig
+    {
+    }
+}

@@ -1,0 +1,106 @@
+namespace Rensatix.Devices
+{
+    using System.Linq;
+
+    public class Device2G204ECB : Device2G214E
+    {
+        public Device2G204ECB()
+        {
+        }
+
+        public Device2G204ECB(int v)
+            : base(v)
+        {
+        }
+
+        public Device2G204ECB(int v, string con)
+            : base(v, con)
+        {
+        }
+
+        public Device2G204ECB(int v, Connection con)
+            : base(v, con)
+        {
+        }
+
+        protected override void InitConfig()
+        {
+            base.InitConfig();
+
+            Configs.Remove(Configs.OfType<Config.BusBaseConfig>().Single());
+
+            if (Version >= 41)
+            {
+                Config.Creator.CfgCreatorBusSwitchEV41 cfgBus1 = new Config.Creator.CfgCreatorBusSwitchEV41();
+                AddFromCreator(cfgBus1);
+            }
+            else if (Version >= 22)
+            {
+                Config.Creator.CfgCreatorBusSwitchEV22 cfgBus1 = new Config.Creator.CfgCreatorBusSwitchEV22();
+                AddFromCreator(cfgBus1);
+            }
+        }
+
+        protected override int TotalInputsDev
+        {
+            get
+            {
+                return 3;
+            }
+        }
+
+        protected override int TotalOutputsDev
+        {
+            get
+            {
+                return 1;
+            }
+        }
+
+
+        public override int TotalPorts { get { return 6; } }
+
+        protected override Config.Creator.CfgCreatorPort NewPortCfgCreator(int idx)
+        {
+            Config.Creator.CfgCreatorPort cfg = null;
+
+            switch (idx)
+            {
+                case 0:
+                case 1:
+                case 2:
+                case 3: cfg = new Config.Creator.CfgCreatorPort100TxPoe6097v020(idx, PortRemap); break;
+                case 4:
+                case 5: cfg = new Config.Creator.CfgCreatorPort1000X6097(idx, PortRemap); break;
+            }
+
+            return cfg;
+        }
+
+        protected override string[] PortNames
+        {
+            get
+            {
+                string[] pn = new string[]
+                {
+                    "P1", "P2", "P3", "P4", "P6", "P7"
+                };
+
+                return pn;
+            }
+        }
+
+        protected override int[] PortRemap
+        {
+            get
+            {
+                int[] pr = new int[]
+                {
+                    0, 1, 2, 3, 8, 9
+                };
+
+                return pr;
+            }
+        }
+    }
+}

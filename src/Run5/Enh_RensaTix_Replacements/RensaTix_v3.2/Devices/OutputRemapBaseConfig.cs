@@ -1,0 +1,6 @@
+namespace Rensatix.Devices
+{
+    public class OutputRemapBaseConfig : BaseConfig
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rensatix.Devices
+{
+    public enum CamModel
+    {
+        Other, Axis
+    }
+}

@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+    public enum DevProtocol { Pgm, Snmpv2c, Snmpv3 }
+}

@@ -1,0 +1,6 @@
+using Rensatix.Controls;
+
+namespace Rensatix.Devices
+{
+public delegate void DeviceOperation(object sender, DeviceOperationEventArgs e);
+}

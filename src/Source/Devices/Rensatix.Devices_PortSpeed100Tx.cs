@@ -1,0 +1,10 @@
+namespace Rensatix.Devices
+{
+    public enum PortSpeed100Tx
+    {
+        Speed100Fdx,
+        Speed100Hdx,
+        Speed10Fdx,
+        Speed10Hdx
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Devices
+{
+    public enum PortVlan6097Mode
+    {
+        Disabled,
+        Fallback,
+        Check,
+        Secure
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public enum PortVlan8995Tag
+    {
+        None,
+        Insertion,
+        Removal
+    }
+}

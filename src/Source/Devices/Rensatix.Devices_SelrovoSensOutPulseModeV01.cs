@@ -1,0 +1,8 @@
+namespace Rensatix.Devices
+{
+    public enum SelrovoSensOutPulseModeV01
+    {
+        Normal,
+        Pulse
+    }
+}

@@ -1,0 +1,8 @@
+namespace Rensatix.Devices
+{
+    public enum SnmpConfigVersion
+    {
+        Ver2,
+        Ver3
+    }
+}

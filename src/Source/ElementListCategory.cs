@@ -1,0 +1,7 @@
+namespace Rensatix.Controls
+{
+    public enum ElementListCategory
+    {
+        VirtualLan485, Elements, Cable, Rele
+    }
+}

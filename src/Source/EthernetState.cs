@@ -1,0 +1,4 @@
+namespace Rensatix.Devices
+{
+public enum EthernetState { Detecting, Connecting, Communicating, Disconnecting, Unknown }
+}

@@ -1,0 +1,11 @@
+namespace Rensatix.Settings
+{
+
+    public enum Language
+    {
+        English,
+        Czech,
+        Poland
+    }
+
+}

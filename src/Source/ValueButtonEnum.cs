@@ -1,0 +1,7 @@
+namespace Rensatix.Attributes
+{
+    public enum ValueButtonEnum
+    {
+        AudioFiles, SelrovoDeviceList, SelrovoEventWrite, SelrovoScan, SelrovoStop, SelrovoStart
+    }
+}

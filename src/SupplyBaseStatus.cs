@@ -1,0 +1,9 @@
+using Rensatix.Terminal;
+
+namespace Rensatix.Devices
+{
+    public class SupplyBaseStatus : BaseStatus
+    {
+        
+    }
+}

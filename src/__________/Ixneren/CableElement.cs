@@ -1,0 +1,7 @@
+namespace Rensatix.Elements
+{
+	public class CableFiberElement : CableElement
+	{
+		public CableFiberElement() : base() { }
+	}
+}

@@ -1,0 +1,8 @@
+using Rensatix.Attributes;
+
+namespace Rensatix.Devices
+{
+    public class SecurityBaseConfig : BaseConfig
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using Rensatix.Attributes;
+
+namespace Rensatix.Devices
+{
+    public class StaticMacBaseConfig : IndexConfig
+    {
+
+    }
+}

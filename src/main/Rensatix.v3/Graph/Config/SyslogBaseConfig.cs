@@ -1,0 +1,11 @@
+using Rensatix.Attributes;
+
+namespace Rensatix.Devices
+{
+    /// <summary>
+    /// システムログのCfgグループ
+    /// </summary>
+    public class SyslogBaseConfig : BaseConfig
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Devices
+{
+    public class IpIxnerenConfigV50 : IpIxnerenConfig
+    {
+        public IpIxnerenConfigV50()
+        { 
+        }
+
+    }
+}

@@ -1,0 +1,13 @@
+using System;
+
+namespace Rensatix.Devices
+{
+    public class BadPgmReadingException : Exception
+    {
+        public String PgmText = "";
+
+        public BadPgmReadingException()
+        {
+        }
+    }
+}

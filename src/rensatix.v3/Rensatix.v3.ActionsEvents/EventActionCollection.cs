@@ -1,0 +1,12 @@
+using Rensatix.Tools;
+
+namespace Rensatix.Actions
+{
+    public class EventActionCollection : CollectionBaseEvent<EventAction>
+    {
+        public EventActionCollection()
+        {
+
+        }
+    }
+}

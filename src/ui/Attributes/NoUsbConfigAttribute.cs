@@ -1,0 +1,12 @@
+using System;
+
+namespace Rensatix.Attributes
+{
+   [AttributeUsage(AttributeTargets.All)]
+   public class NoUsbConfigAttribute : Attribute
+   {
+      public NoUsbConfigAttribute()
+      {
+      }
+   }
+}
