@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using Rensatix.Devices;
 using Rensatix.Events;
 using Rensatix.Items;
-using Rensatix.Regs;
 using Rensatix.Tools;
 using Rensatix.Attributes;
 using System.Net.Sockets;

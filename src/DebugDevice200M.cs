@@ -1,5 +1,4 @@
 using System;
-using Rensatix.Regs;
 
 namespace Rensatix.Devices
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Rensatix.Library;
-using Rensatix.Block;
 
 namespace Rensatix.DXF
 {

@@ -7,7 +7,6 @@ using Rensatix.Devices;
 using Rensatix.Events;
 using System.Drawing;
 using Rensatix.Items;
-using Rensatix.Regs;
 using Rensatix.Tools;
 using Rensatix.Attributes;
 using System.Net.Sockets;

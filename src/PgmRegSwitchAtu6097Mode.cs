@@ -1,6 +1,5 @@
 using System;
 using Rensatix.Tools;
-using Rensatix.Regs;
 
 namespace Rensatix.Devices
 {

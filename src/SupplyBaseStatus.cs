@@ -1,4 +1,3 @@
-using Rensatix.Terminal;
 
 namespace Rensatix.Devices
 {

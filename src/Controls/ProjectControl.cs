@@ -4,7 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Rensatix.Items;
 using Rensatix.Elements;
-using Rensatix.Saving;
 using Rensatix.Tools;
 using Rensatix.Settings;
 

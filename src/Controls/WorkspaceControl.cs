@@ -9,13 +9,10 @@ using System.Linq.Expressions;
 using Rensatix.Devices;
 using Rensatix.Elements;
 using Rensatix.Items;
-using Rensatix.Lang;
 using Rensatix.Forms;
 using Rensatix.Resources;
 using Rensatix.Help;
-using Rensatix.Others;
 using ZedGraph;
-using Rensatix.Linq;
 using Rensatix.Tools;
 
 namespace Rensatix.Controls {

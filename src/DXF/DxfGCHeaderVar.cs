@@ -1,4 +1,3 @@
-using Rensatix.Extensions;
 using Rensatix.Elements;
 
 namespace Rensatix.DXF

@@ -7,7 +7,6 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Windows.Forms;
 using Rensatix.Controls;
-using Rensatix.Exceptions;
 
 namespace Rensatix.Devices
 {

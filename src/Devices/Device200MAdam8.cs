@@ -9,7 +9,7 @@ namespace Rensatix.Devices {
 
         public Device200MAdam8(int v, string con) : base(v, con) { }
 
-        public Device200MAdam8(int v, Connections.Connection con) : base(v, con) { }
+        public Device200MAdam8(int v, Connection con) : base(v, con) { }
 
         protected override int TotalInOut {
             get { return 8; }

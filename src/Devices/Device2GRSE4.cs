@@ -12,7 +12,7 @@ namespace Rensatix.Devices {
 
         public Device2GRSE4(int v, string con) : base(v, con) { }
 
-        public Device2GRSE4(int v, Connections.Connection con) : base(v, con) { }
+        public Device2GRSE4(int v, Connection con) : base(v, con) { }
 
         protected override void InitConfig() {
             base.InitConfig();

@@ -1,5 +1,4 @@
 using Rensatix.Attributes;
-using Rensatix.Operations;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -9,7 +9,7 @@ namespace Rensatix.Devices {
         public DeviceEipi() : base() { }
         public DeviceEipi(int v) : base(v) { }
         public DeviceEipi(int v, string con) : base(v, con) { }
-        public DeviceEipi(int v, Connections.Connection con) : base(v, con) { }
+        public DeviceEipi(int v, Connection con) : base(v, con) { }
 
         protected override void InitConfig() {
             base.InitConfig();

@@ -7,7 +7,6 @@ using System.Xml.Serialization;
 using System.IO;
 using System.Management;
 using Rensatix.Devices;
-using Rensatix.Devices.Serialize;
 using Rensatix.Attributes;
 
 

@@ -1,4 +1,3 @@
-using Rensatix.Connections;
 using System.Collections.Generic;
 
 namespace Rensatix.Devices {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Rensatix.Connections;
 
 namespace Rensatix.Devices {
     public class PgmRemap2 : PgmProtocol {

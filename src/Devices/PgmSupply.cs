@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Rensatix.Connections;
 
 namespace Rensatix.Devices
 {

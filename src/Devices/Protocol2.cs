@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using Rensatix.Controls;
-using Rensatix.Exceptions;
 using Rensatix.Devices;
 
 namespace Rensatix.Devices

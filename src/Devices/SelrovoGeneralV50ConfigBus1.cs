@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 
 namespace Rensatix.Devices
 {
-    public class SelrovoGeneralV50ConfigBus1 : SelrovoGeneralV50Config
+    public partial class SelrovoGeneralV50ConfigBus1 : SelrovoGeneralV50Config
     {
         public bool EnabledBUS1
         {

@@ -1,4 +1,3 @@
-using Rensatix.Commands.Computers;
 using Rensatix.Resources;
 using Rensatix.Settings;
 

@@ -7,7 +7,6 @@ using Rensatix.Controls;
 using Rensatix.Forms;
 using Rensatix.Attributes;
 using Rensatix.Events;
-using Rensatix.Log;
 
 namespace Rensatix.Elements
 {

@@ -1,7 +1,6 @@
 using Rensatix.Devices;
 using Rensatix.Resources;
 using Rensatix.Settings;
-using Rensatix.Commands;
 
 namespace Rensatix.Elements
 {

@@ -1,9 +1,6 @@
 using Rensatix.Items;
-using Rensatix.Classes;
-using Rensatix.Device;
 using Rensatix.Events;
 using Rensatix.Devices;
-using Rensatix.Tools.Virtual;
 using Rensatix.Filters;
 
 namespace Rensatix.Elements

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Net.Sockets;
 using System.Windows.Forms;
-using Rensatix.Logger;
 
 namespace LAN_IO
 {

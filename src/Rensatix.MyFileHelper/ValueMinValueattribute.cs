@@ -11,6 +11,11 @@ namespace Rensatix.Attributes
             MinValue = m;
         }
 
+        public ValueMinValueAttribute(long m)
+        {
+            MinValue = (int)m;
+        }
+
         public int MinValue
         {
             get { return anv; }

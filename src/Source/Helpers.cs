@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Rensatix.Attributes;
-using Rensatix.Device_Protocol.Config_Downloads;
 
 namespace Rensatix.Devices
 {

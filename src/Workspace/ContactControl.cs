@@ -1,9 +1,7 @@
 using Rensatix.Items;
-using Rensatix.Simulator;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;
-using Rensatix.Surfaces;
 
 namespace Rensatix.Controls
 {

@@ -5,7 +5,6 @@ using Rensatix.Attributes;
 using Rensatix.Interfaces;
 using System.Drawing.Printing;
 using Rensatix.Controls;
-using Rensatix.Schemes;
 
 namespace Rensatix.Devices
 {

@@ -5,9 +5,6 @@ using System.Text;
 using System.Net.NetworkInformation;
 using Rensatix;
 using Rensatix.Devices;
-using Rensatix.Enums;
-using Rensatix.Device_Protocol.Misc;
-using Rensatix.Device_Protocol.Config_Downloads;
 
 namespace Rensatix.Devices
 {

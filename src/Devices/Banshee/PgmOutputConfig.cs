@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 
-using Rensatix.Paths;
 
 namespace Rensatix.Devices
 {

@@ -1,4 +1,3 @@
-using Rensatix.Paths;
 
 namespace Rensatix.Devices
 {

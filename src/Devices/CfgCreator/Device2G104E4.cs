@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using Rensatix.Settings;
 using Rensatix.Attributes;
-using Rensatix.IO;
 
 namespace Rensatix.Devices
 {

@@ -2,7 +2,6 @@ using System;
 using Rensatix.Attributes;
 using Rensatix.Settings;
 
-using Rensatix.IO;
 
 namespace Rensatix.Devices
 {

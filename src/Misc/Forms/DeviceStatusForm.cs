@@ -12,7 +12,6 @@ using Rensatix.Devices;
 using Rensatix.Interfaces;
 using Rensatix.Resources;
 using Rensatix.Settings;
-using Rensatix.Utilities;
 
 namespace Rensatix.Forms
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Rensatix.Tools;
 using Rensatix.Items;
-using Rensatix.Paths;
 
 namespace Rensatix.Controls
 {

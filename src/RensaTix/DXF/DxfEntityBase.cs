@@ -1,4 +1,3 @@
-using Rensatix.Infrastructure;
 
 namespace Rensatix.DXF
 {            

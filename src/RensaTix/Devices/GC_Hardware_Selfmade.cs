@@ -1,6 +1,5 @@
 using System.Net.NetworkInformation;
 using Rensatix.Resources;
-using Rensatix.Infrastructure;
 
 namespace Rensatix.Devices
 {

@@ -13,8 +13,6 @@ using System.ComponentModel;
 using Rensatix.Devices;
 using Rensatix.Elements;
 using Rensatix.Resources;
-using Rensatix.Utils;
-using Rensatix.Control.Items;
 using Rensatix.Selrovo;
 
 namespace Rensatix.Filters

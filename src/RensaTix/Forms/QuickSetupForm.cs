@@ -1,13 +1,9 @@
 using Rensatix.Controls;
 using Rensatix.Devices;
 using Rensatix.Elements;
-using Rensatix.Instruments;
-using Rensatix.Instruments.Graphic;
-using Rensatix.Instruments.Output;
 using Rensatix.Interfaces;
 using Rensatix.Items;
 using Rensatix.Resources;
-using Rensatix.SerialInstruments;
 using Rensatix.Settings;
 using System;
 using System.Collections.Generic;

@@ -12,14 +12,10 @@ using Rensatix;
 using Rensatix.Settings;
 using Rensatix.Filters;
 using Rensatix.Events;
-using Rensatix.Drivers;
 using Rensatix.Devices;
 using Rensatix.Elements;
 using Rensatix.Interfaces;
-using Rensatix.Filters.Event;
 using Rensatix.Resources;
-using Rensatix.Utils;
-using Rensatix.GenericForms;
 using Rensatix.Selrovo;
 
 

@@ -1,7 +1,6 @@
 using Rensatix.Controls;
 using Rensatix.Devices;
 using Rensatix.Elements;
-using Rensatix.Instruments.Output;
 using Rensatix.Items;
 using Rensatix.Resources;
 using Rensatix.Settings;
@@ -9,8 +8,6 @@ using System.Drawing.Drawing2D;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
 using Rensatix.Interfaces;
-using Rensatix.Instruments;
-using Rensatix.Instruments.Graphic;
 
 namespace Rensatix.Forms
 {

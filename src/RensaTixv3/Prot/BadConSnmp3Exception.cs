@@ -4,7 +4,6 @@ namespace Rensatix.Devices
 
     using System;
 
-    using NetSnmpTransform;
 
     #endregion
     /// <summary>

@@ -6,7 +6,6 @@ using Rensatix.Help;
 using System.Linq.Expressions;
 using Rensatix.Settings;
 using Rensatix.Devices;
-using Rensatix.Protocol;
 
 namespace Rensatix.Controls
 {

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Rensatix.Devices;
-using Rensatix.Helpers;
 
 namespace Rensatix.Forms
 {

@@ -1,7 +1,4 @@
 using System;
-using Ethernet_OCD;
-using Elink;
-using RensaTix.Ethernet;
 using Rensatix.Devices;
 using System.Linq;
 namespace Rensatix.Devices

@@ -2,7 +2,6 @@
 namespace Rensatix.Devices
 {
 	using System;
-	using Snmp;
 
     public class PgmBusSNMP : PgmProtocol
     {

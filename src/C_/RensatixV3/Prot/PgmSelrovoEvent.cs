@@ -1,7 +1,6 @@
 #pragma warning disable 1591
 namespace Rensatix.Devices
 {
-    using Snmp;
     using System;
 
     public class PgmSelrovoEvent : PgmProtocol

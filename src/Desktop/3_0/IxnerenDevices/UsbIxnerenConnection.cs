@@ -4,9 +4,7 @@ using System.IO.Ports;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using Rensatix.Classes;
 using System.Management;
-using Rensatix.Tools.Virtual;
 
 namespace Rensatix.Devices
 {

@@ -1,5 +1,4 @@
 using System;
-using LrDeviceSnmp;
 
 namespace Rensatix.Devices
 {

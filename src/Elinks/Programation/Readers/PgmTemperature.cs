@@ -1,6 +1,5 @@
 using System;
 using Rensatix;
-using Elink;
 namespace Rensatix.Devices
 {
 	public class PgmTemperature: PgmProtocol

@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using Rensatix.Library.InetTools;
 
 namespace Rensatix.Devices
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using Rensatix.Items;
 using Rensatix.Devices;
 using System.Timers;
-using Rensatix.Protocol;
 
 namespace Rensatix.Controls
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Rensatix.Attributes;
-using Rensatix.Protocol;
 
 namespace Rensatix.Devices
 {

@@ -1,8 +1,6 @@
 using Rensatix.Settings;
 using System.ComponentModel;
-using Rensatix.Definitions;
 using System.Xml.Serialization;
-using Rensatix.Dialogs;
 using Rensatix.Attributes;
 using Rensatix.Resources;
 

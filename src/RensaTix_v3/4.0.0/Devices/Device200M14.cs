@@ -1,7 +1,5 @@
 using System.Linq;
 using Rensatix.Attributes;
-using Rensatix.Common;
-using Rensatix.Devices.Pgm;
 
 namespace Rensatix.Devices
 {

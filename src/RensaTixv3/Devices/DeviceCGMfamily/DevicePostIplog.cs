@@ -1,5 +1,3 @@
-using Rensatix.CGM.Config;
-using Rensatix.CGMProtocol;
 using Rensatix.Details;
 using Rensatix.Devices;
 using Rensatix.RemapTest;

@@ -1,6 +1,5 @@
 namespace Rensatix.Config
 {
-    using Rensatix.Converters;
 
     public class RadiusBaseConfig : BaseConfig
     {

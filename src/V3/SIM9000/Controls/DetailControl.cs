@@ -1,16 +1,10 @@
-using InControl;
-using NetworkPortName;
-using Rensatix.Controls.ElementSettings;
 using Rensatix.Panels;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
 using Rensatix.Settings;
-using Rensatix.Panels.Properties;
-using Rensatix.SimCore;
 using Rensatix.Attributes;
-using Rensatix.Adaptables;
 using Rensatix.Help;
 
 namespace Rensatix.Controls

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Rensatix.SimCore;
-using NetworkPortName;
 
 namespace Rensatix.DXF
 {

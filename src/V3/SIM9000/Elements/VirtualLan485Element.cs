@@ -8,7 +8,6 @@ using Rensatix.Settings;
 
 using System.Resources;
 
-using Rensatix.SimCore;
 using Process = System.Diagnostics.Process;
 using Rensatix.Attributes;
 using System.Windows.Forms.Design;

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Linq.Expressions;
 using Rensatix.Attributes;
-using Rensatix.Radio;
 using Rensatix.Resources;
 using Rensatix.Selrovo;
 

@@ -1,5 +1,4 @@
 using System.Text;
-using Rensatix.Logic;
 
 namespace Rensatix.Settings
 {

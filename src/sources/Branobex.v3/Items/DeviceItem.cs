@@ -1,5 +1,4 @@
 using System.Drawing;
-using Rensatix.Compress;
 using System.Xml.Serialization;
 using Rensatix.Elements;
 using Rensatix.Attributes;

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Drawing;
-using Rensatix.Compress;
 using System.Xml.Serialization;
 using Rensatix.Elements;
 using Rensatix.Attributes;

@@ -3,10 +3,8 @@ using Rensatix.Controls;
 using System.Linq.Expressions;
 using Rensatix.Resources;
 using Rensatix.Elements;
-using Rensatix.Plugins;
 using Rensatix.Settings;
 using Rensatix.Attributes;
-using Rensatix.Compress;
 
 namespace Rensatix.Items
 {

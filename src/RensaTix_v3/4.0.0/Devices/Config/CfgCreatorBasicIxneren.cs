@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using Rensatix.Devices;
-using Rensatix.Devices.Pgm;
 
 namespace Rensatix.Devices
 {

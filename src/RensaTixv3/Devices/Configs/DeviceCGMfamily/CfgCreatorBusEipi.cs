@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Rensatix.CGMProtocol;
-using Rensatix.Device;
 
 namespace Rensatix.Devices
 {

@@ -1,7 +1,5 @@
 using System.Linq.Expressions;
 using System.Windows.Forms;
-using Rensatix.CGMProtocol;
-using Rensatix.Device;
 
 namespace Rensatix.Devices
 {

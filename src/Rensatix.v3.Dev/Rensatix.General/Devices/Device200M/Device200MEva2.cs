@@ -5,7 +5,6 @@ namespace Rensatix.Devices
     using Rensatix;
     using Rensatix.Config;
     using Rensatix.Config.Creator;
-    using Rensatix.PortFilter;
 
     public class Device200MEva2 : DeviceIxnerenIp, IInputsList, IOutputsList, IPortsList
     {

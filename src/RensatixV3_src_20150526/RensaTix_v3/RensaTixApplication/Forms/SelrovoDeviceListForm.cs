@@ -3,16 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using Rensatix.Devices;
 using System.ComponentModel;
-using Rensatix.Base;
-using Dalbelix.UI.Controls;
-using Dalbelix.UI.Forms;
 using System.Drawing.Drawing2D;
-using Rensatix.Infrastructure;
-using Rensatix.Layers;
 using Rensatix.Elements;
 using Rensatix.Events;
-using Rensatix.Comparers;
-using Rensatix.Infrastructure.Helpers;
 namespace Rensatix.Forms
 {
     public partial class SelrovoDeviceListForm : ConfigIxnerenForm

@@ -7,9 +7,7 @@ using Rensatix.Interfaces;
 using Rensatix.Elements;
 using Rensatix.Items;
 using Rensatix.Panels;
-using Rensatix.ZedGraphMain;
 
-using Rensatix.Data;
 using SnmpSharpNet;
 
 namespace Rensatix.Interfaces

@@ -1,4 +1,3 @@
-using Rensatix.Simulator;
 
 namespace Rensatix.RemapTest
 {

@@ -1,4 +1,3 @@
-using Rensatix.Business;
 
 namespace Rensatix.Devices
 {

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Rensatix.Global;
 
 namespace Rensatix.Devices
 {

@@ -1,5 +1,4 @@
 using Rensatix.Attributes;
-using Rensatix.Devices.Pgm;
 using System.Collections.Generic;
 
 namespace Rensatix.Devices

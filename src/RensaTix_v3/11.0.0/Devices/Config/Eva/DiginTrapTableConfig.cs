@@ -1,5 +1,4 @@
 using Rensatix.Attributes;
-using Rensatix.Devices.Pgm;
 
 namespace Rensatix.Devices
 {

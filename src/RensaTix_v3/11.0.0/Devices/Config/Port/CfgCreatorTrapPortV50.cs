@@ -1,4 +1,3 @@
-using Rensatix.Devices.Pgm;
 
 namespace Rensatix.Devices
 {

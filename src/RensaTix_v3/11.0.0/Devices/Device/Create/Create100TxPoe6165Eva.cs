@@ -1,6 +1,5 @@
 using Rensatix.Attributes;
 using Rensatix.Devices;
-using Rensatix.Devices.Pgm;
 
 namespace Rensatix.Devices
 {

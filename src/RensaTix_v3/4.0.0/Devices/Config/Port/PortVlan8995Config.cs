@@ -1,6 +1,4 @@
 using Rensatix.Attributes;
-using Rensatix.Devices.Pgm;
-using Rensatix.Common;
 
 namespace Rensatix.Devices
 {

@@ -1,5 +1,4 @@
 using Rensatix.Attributes;
-using Rensatix.Language;
 
 namespace Rensatix.Devices
 {

@@ -1,7 +1,6 @@
 using Rensatix.Attributes;
-using Rensatix.Devices.Pgm;
 
-namespace Rensatix.Devices.Config.Port.Control
+namespace Rensatix.Devices
 {
     public class PortControl100Tx8995Config : PortControlTwistConfig
     {

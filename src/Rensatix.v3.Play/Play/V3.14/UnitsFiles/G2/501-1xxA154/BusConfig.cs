@@ -1,7 +1,6 @@
 namespace Rensatix.Config
 {
     using Rensatix.Attributes;
-    using Rensatix.Converters;
 
     public class BusEipiConfig : BusBaseConfig
     {

@@ -7,8 +7,6 @@ namespace Rensatix.Devices
     using Rensatix;
     using Rensatix.Config;
     using Rensatix.Config.Creator;
-    using Rensatix.Config.Status;
-    using Rensatix.PortFilter;
     using Rensatix.RemapTest;
 
     public class DeviceLan232Mini : DeviceIxnerenIp, IBusList, ISupplyConfig, IEthernetList

@@ -1,0 +1,11 @@
+using System;
+
+namespace Rensatix.Attributes
+{
+    public class ValueIpAttribute : Attribute
+    {
+        public ValueIpAttribute()
+        {
+        }
+    }
+}

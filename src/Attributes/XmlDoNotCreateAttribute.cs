@@ -1,0 +1,11 @@
+using System;
+
+namespace Rensatix.Attributes
+{
+    public class XmlDoNotCreateAttribute : Attribute
+    {
+        public XmlDoNotCreateAttribute()
+        {
+        }
+    }
+}
