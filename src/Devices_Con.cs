@@ -128,6 +128,12 @@ namespace Rensatix.Devices
         #region Protocols
     public class PgmEipiIec : PgmProtocol
     {
+        public enum e
+        {
+            MasterEnable = 1, AreaNumber = 2, ComponentNumber = 3, TimeResend = 4,
+            Partner1 = 81, Partner2 = 82, Partner3 = 83, Partner4 = 84, Partner5 = 85, Partner6 = 86
+        }
+
         protected int DataOffset;
 
         public PgmEipiIec(int d)

@@ -189,7 +189,10 @@ namespace Rensatix.Devices
             if (e.Body is UnaryExpression)
                 memberExpression = ((UnaryExpression)e.Body).Operand as MemberExpression;
 
-            MemberExpression me = memberExpression.Expression as MemberExpression;
+            Expression ownerExpression = memberExpression.Expression;
+            if (ownerExpression is UnaryExpression)
+                ownerExpression = ((UnaryExpression)ownerExpression).Operand;
+            MemberExpression me = ownerExpression as MemberExpression;
             ConstantExpression oce = me.Expression as ConstantExpression;
             Object t = oce.Value;
             FieldInfo fi = t.GetType().GetField(me.Member.Name);

@@ -160,6 +160,27 @@ namespace Rensatix.Devices
 				OnPropertyChanged(pname);
 				}
 
+			// T is the type the caller reads/writes (given explicitly); the cache and the Pgm keep the property's own type.
+			public object ReadProperty<T>(Expression<Func<object>> e)
+				{
+				return ConvertValue(ReadProperty(e), typeof(T));
+				}
+
+			public void WriteProperty<T>(Expression<Func<object>> e, object val)
+				{
+				string pname = GetMemberName(e);
+				WriteProperty(pname, ConvertValue(val, GetType().GetProperty(pname).PropertyType));
+				}
+
+			static object ConvertValue(object o, Type t)
+				{
+				if(o == null || t.IsInstanceOfType(o)) {return o;}
+				if(t == typeof(string)) {return o.ToString();}
+				MethodInfo parse = t.GetMethod("Parse", BindingFlags.Public | BindingFlags.Static, null, new Type[] { typeof(string) }, null);
+				if(o is string && parse != null) {return parse.Invoke(null, new object[] { o });}
+				return Convert.ChangeType(o, t);
+				}
+
 
 			public void CopyFrom( BaseConfig f)
 					{

@@ -20,6 +20,11 @@ namespace Rensatix.Devices
 			this.AddrBytes = bbb;
 		}
 
+		public IpAddr(string s)
+			: this(Parse(s).AddrBytes)
+		{
+		}
+
 		public static IpAddr Parse(string s)
 		{
 			IpAddr ip = new IpAddr();

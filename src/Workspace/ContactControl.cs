@@ -1,4 +1,5 @@
 using Rensatix.Items;
+using Rensatix.Elements;
 using System.Drawing.Drawing2D;
 using System.Drawing;
 using System.Windows.Forms;

@@ -4,6 +4,8 @@ namespace Rensatix.Devices
 {
 	public class PgmTcpConnEvents : PgmProtocol
 	{
+		public enum e { ListenPort = 1, Pattern = 2 }
+
 		protected int DataOffset;
 		protected int Index;
 

@@ -20,7 +20,7 @@ namespace Rensatix.DXF
             Lines.AddRange(new DxfGCSection().GetLines());
             Lines.AddRange(new DxfGCBlocks().GetLines());
 
-            int handle = 0;
+            int handle = 1;
             foreach (DxfBlock2000 b in List)
             {
                 b.Handle = handle++;

@@ -2,11 +2,11 @@ namespace Rensatix.Devices
 {
     public enum ProductSelrovo
     {
-        IpsenT1,
-        IpsenTH1,
-        IpsenH2O,
-        IpsenD6,
-        IpsenD16,
+        ZaltanorT1,
+        ZaltanorTH1,
+        ZaltanorH2O,
+        ZaltanorD6,
+        ZaltanorD16,
         Unknown
     }
 }

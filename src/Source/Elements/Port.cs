@@ -10,7 +10,9 @@ namespace Rensatix.Elements
         Ignore,
         Active,
         Inactive,
-        Timeout
+        Timeout,
+        Ok = Active,
+        NoLink = Inactive
     }
 
     public enum PortSfpModule
@@ -26,7 +28,9 @@ namespace Rensatix.Elements
     public enum PortFiberWavelength
     {
         Tx1310,
-        Tx1550
+        Tx1550,
+        Plus = Tx1310,
+        Minus = Tx1550
     }
 
 }

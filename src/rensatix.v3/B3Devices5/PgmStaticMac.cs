@@ -5,6 +5,9 @@ namespace Rensatix.Devices
 {
     public class PgmStaticMac16 : PgmProtocol
     {
+        public enum e { Enabled = 0, Memberships = 1, MacAddress = 2 }
+        protected enum Cm { MacAuthSet = 0xB8, MacAuth = 0xB9 }
+
         #region fields
         protected int What;
         protected int Idx;

@@ -51,7 +51,7 @@ namespace Rensatix.Elements
             for (int i = 0; i < 2; i++)
             {
                 PortSfpElement p = new PortSfpElement();
-                p.Module = Devices.PortSfpModule.Base1000T;
+                p.Module = PortSfpModule.Base1000T;
                 p.Name = string.Format("G{0}", i + 1);
                 Ports.Add(p);
             }
@@ -65,7 +65,7 @@ namespace Rensatix.Elements
             for (int i = 0; i < 2; i++)
             {
                 PortSfpElement p = new PortSfpElement();
-                p.Module = Devices.PortSfpModule.Base1000T;
+                p.Module = PortSfpModule.Base1000T;
                 p.Name = string.Format("G{0}", i + 2 + 1);
                 Ports.Add(p);
             }

@@ -357,9 +357,9 @@ namespace Rensatix.Devices
                     switch (data)
                     {
                         case 0:
-                            return fullDuplex? PortSpeed100Tx.Duplex10MBs : PortSpeed100Tx.Half10MBs;
+                            return fullDuplex? PortSpeed100Tx.Speed10Fdx : PortSpeed100Tx.Speed10Hdx;
                         case 1:
-                            return fullDuplex? PortSpeed100Tx.Duplex100MBs : PortSpeed100Tx.Half100MBs;
+                            return fullDuplex? PortSpeed100Tx.Speed100Fdx : PortSpeed100Tx.Speed100Hdx;
                     }
                     return null;
 
@@ -372,11 +372,11 @@ namespace Rensatix.Devices
                     switch (data)
                     {
                         case 0:
-                            return fullDuplex? PortSpeed1000T.Duplex10MBs : PortSpeed1000T.Half10MBs;
+                            return fullDuplex? PortSpeed1000T.Speed10Fdx : PortSpeed1000T.Speed10Hdx;
                         case 1:
-                            return fullDuplex? PortSpeed1000T.Duplex100MBs : PortSpeed1000T.Half100MBs;
+                            return fullDuplex? PortSpeed1000T.Speed100Fdx : PortSpeed1000T.Speed100Hdx;
                         case 2:
-                            return fullDuplex? PortSpeed1000T.Duplex1000MBs : PortSpeed1000T.Half1000MBs;
+                            return fullDuplex? PortSpeed1000T.Speed1000Fdx : PortSpeed1000T.Speed1000Hdx;
                     }
                     return null;
 

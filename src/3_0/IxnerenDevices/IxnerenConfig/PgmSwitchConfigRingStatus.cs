@@ -20,9 +20,9 @@ namespace Rensatix.Devices
             bool full = ((reg & 0x4) != 0);
             switch (reg & 0x03)
             {
-                case 0x02: return full ? PortSpeed1000T.Mbit1000full : PortSpeed1000T.Mbit1000half;
-                case 0x01: return full ? PortSpeed1000T.Mbit100full : PortSpeed1000T.Mbit100half;
-                case 0x00: return full ? PortSpeed1000T.Mbit10full : PortSpeed1000T.Mbit10half;
+                case 0x02: return full ? PortSpeed1000T.Speed1000Fdx : PortSpeed1000T.Speed1000Hdx;
+                case 0x01: return full ? PortSpeed1000T.Speed100Fdx : PortSpeed1000T.Speed100Hdx;
+                case 0x00: return full ? PortSpeed1000T.Speed10Fdx : PortSpeed1000T.Speed10Hdx;
                 default:
                     return null;
             }

@@ -18,7 +18,7 @@ namespace Rensatix.DXF
             lines.AddRange(Entities.GetDxfLines());
 
             // EOF directive
-            lines.Add("EOF");
+            lines.AddRange(new DxfGCUni(0, "EOF").GetLines());
 
             return lines.ToArray();
         }

@@ -836,7 +836,7 @@ namespace Rensatix.Devices
             return null;
         }
 
-        public AsnType SnmpGetNext(string moid)
+        public VbCollection SnmpGetNext(string moid)
         {
             return SnmpGetNext(SnmpConv2Oid(moid));
         }

@@ -14,7 +14,7 @@ namespace Rensatix.Elements
         public CableElement()
         {
             Length = 0;
-            Status = Definitions.CableStatus.Unknown;
+            Status = CableStatus.Unknown;
             Name = TextStrings.CableElement;
             SrcPort = null;
             DstPort = null;
@@ -108,9 +108,9 @@ namespace Rensatix.Elements
         /// </summary>
         public void UpdateStatus()
         {
-            if((SrcPort.Status == Definitions.PortStatus.Active) && (DstPort.Status == Definitions.PortStatus.Active))
+            if((SrcPort.Status == PortStatus.Active) && (DstPort.Status == PortStatus.Active))
             {
-                Status = Definitions.CableStatus.Active;
+                Status = CableStatus.Active;
             }
             else if ((SrcPort.Status == PortStatus.Ignore) && (DstPort.Status == PortStatus.Active))
             {

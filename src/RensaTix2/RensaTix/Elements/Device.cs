@@ -26,7 +26,7 @@ namespace Rensatix.Elements
                 pel.ParentElement = this;
 
                 if(!(this is IxnerenElement))
-                    pel.Status = Definitions.PortStatus.Ignore;
+                    pel.Status = PortStatus.Ignore;
             }
         }
 

@@ -1,5 +1,4 @@
 using System.Linq;
-using Rensatix.Devices.Config.Port.Control;
 
 namespace Rensatix.Devices
 {

@@ -1,4 +1,4 @@
-namespace Rensatix.Config
+namespace Rensatix.Devices
 {
     using Rensatix.Attributes;
 

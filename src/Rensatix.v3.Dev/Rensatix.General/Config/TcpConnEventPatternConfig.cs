@@ -1,4 +1,4 @@
-namespace Rensatix.Config
+namespace Rensatix.Devices
 {
     public class TcpConnEventPatternBaseConfig : TcpConnEventBaseConfig
     {

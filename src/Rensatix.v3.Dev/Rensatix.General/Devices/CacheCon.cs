@@ -1,6 +1,7 @@
 namespace Rensatix
 {
     using System.Collections.Generic;
+    using Rensatix.Devices;
 
     public class Phy6SCacheCon : CacheConBase
     {

@@ -5,7 +5,6 @@ using Rensatix.Settings;
 using Selrovo = Rensatix.Selrovo;
 using Attributes = Rensatix.Attributes;
 
-using Export = Rensatix.Export;
 
 
 namespace Rensatix.Devices

@@ -141,6 +141,11 @@ namespace Rensatix.Settings
             return(this.ReadProperty(Setting.GetMemberName(e)));
         }
 
+        public T ReadProperty<T>(Expression<Func<T>> e)
+        {
+            return((T)this.ReadProperty(((MemberExpression)e.Body).Member.Name));
+        }
+
         public void WriteProperty(Expression<Func<object>> e, object val)
         {
             this.WriteProperty(Setting.GetMemberName(e), val);

@@ -3,8 +3,6 @@ namespace Rensatix.Devices
     using System.Collections.Generic;
     using System.Linq;
     using Rensatix;
-    using Rensatix.Config;
-    using Rensatix.Config.Creator;
 
     public class Device200MEva2 : DeviceIxnerenIp, IInputsList, IOutputsList, IPortsList
     {

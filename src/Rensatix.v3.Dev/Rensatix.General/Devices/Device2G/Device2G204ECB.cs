@@ -27,16 +27,16 @@ namespace Rensatix.Devices
         {
             base.InitConfig();
 
-            Configs.Remove(Configs.OfType<Config.BusBaseConfig>().Single());
+            Configs.Remove(Configs.OfType<BusBaseConfig>().Single());
 
             if (Version >= 41)
             {
-                Config.Creator.CfgCreatorBusSwitchEV41 cfgBus1 = new Config.Creator.CfgCreatorBusSwitchEV41();
+                CfgCreatorBusSwitchEV41 cfgBus1 = new CfgCreatorBusSwitchEV41();
                 AddFromCreator(cfgBus1);
             }
             else if (Version >= 22)
             {
-                Config.Creator.CfgCreatorBusSwitchEV22 cfgBus1 = new Config.Creator.CfgCreatorBusSwitchEV22();
+                CfgCreatorBusSwitchEV22 cfgBus1 = new CfgCreatorBusSwitchEV22();
                 AddFromCreator(cfgBus1);
             }
         }
@@ -60,18 +60,18 @@ namespace Rensatix.Devices
 
         public override int TotalPorts { get { return 6; } }
 
-        protected override Config.Creator.CfgCreatorPort NewPortCfgCreator(int idx)
+        protected override CfgCreatorPort NewPortCfgCreator(int idx)
         {
-            Config.Creator.CfgCreatorPort cfg = null;
+            CfgCreatorPort cfg = null;
 
             switch (idx)
             {
                 case 0:
                 case 1:
                 case 2:
-                case 3: cfg = new Config.Creator.CfgCreatorPort100TxPoe6097v020(idx, PortRemap); break;
+                case 3: cfg = new CfgCreatorPort100TxPoe6097v020(idx, PortRemap); break;
                 case 4:
-                case 5: cfg = new Config.Creator.CfgCreatorPort1000X6097(idx, PortRemap); break;
+                case 5: cfg = new CfgCreatorPort1000X6097(idx, PortRemap); break;
             }
 
             return cfg;

@@ -4,6 +4,14 @@ namespace Rensatix.Devices
 {
     public class PgmBusEipi : PgmProtocol
     {
+        public enum e
+        {
+            Speed = 0x01, DataBits = 0x02, StopBits = 0x03,
+            BulbTestStartTime = 0x11, BulbTestLength = 0x12,
+            E_Enabled = 0x21, E_Addr = 0x22, E_TotalInputs = 0x23, E_TotalOutput = 0x24,
+            E_TimeRead = 0x25, E_TimeSave = 0x26, E_InputNegation = 0x27, E_OutputNegation = 0x28
+        }
+
         protected int DataOffset;
 
         public PgmBusEipi(int d)

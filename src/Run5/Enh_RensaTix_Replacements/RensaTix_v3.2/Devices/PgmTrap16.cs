@@ -4,6 +4,8 @@ namespace Rensatix.Devices
 {
     public class PgmTrap16 : PgmProtocol
     {
+        public enum e { IpWatchStatusChanged = 0x05 }
+
         protected int DataOffset;
         protected int DataOffset2;
         protected int What;

@@ -1,9 +1,7 @@
-namespace Rensatix.Config.Creator
+namespace Rensatix.Devices
 {
     using System;
     using System.Collections.Generic;
-
-    using Rensatix.Config;
 
     public class CfgCreatorAudioV37 : CfgCreator
     {

@@ -5,8 +5,6 @@ namespace Rensatix.Devices
     using System.Linq;
 
     using Rensatix;
-    using Rensatix.Config;
-    using Rensatix.Config.Creator;
     using Rensatix.RemapTest;
 
     public class DeviceLan232Mini : DeviceIxnerenIp, IBusList, ISupplyConfig, IEthernetList

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class PortRateInBaseConfig : PortRateBaseConfig
+    {
+        public PortRateInBaseConfig()
+        {
+        }
+    }
+}

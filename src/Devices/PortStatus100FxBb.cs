@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class PortStatus100FxBb : PortStatus100Fx
+    {
+        public PortStatus100FxBb()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+	public class BusBaseConfig : IndexConfig
+	{
+		public BusBaseConfig () : base()
+		{
+		}
+	}
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class EipiBaseConfig : BaseConfig
+    {
+        public EipiBaseConfig() : base()
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Elements
+{
+    public class Port1000TElement : PortTwistElement
+    {
+        public Port1000TElement()
+            : base()
+        {
+        }
+    }
+}

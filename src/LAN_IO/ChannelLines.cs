@@ -1,0 +1,11 @@
+using ZedGraph;
+
+namespace LAN_IO
+{
+    public class ChannelLines
+    {
+        public LineItem Avg;
+        public LineItem Min;
+        public LineItem Max;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.RemapTest
+{
+    public class Rem_OutputEmail : Rem_Output
+    {
+        public Rem_OutputEmail()
+            : base(5)
+        {
+        }
+    }
+}

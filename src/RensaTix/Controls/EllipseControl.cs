@@ -1,0 +1,26 @@
+using Rensatix.Items;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+
+namespace Rensatix.Controls
+{
+    public class EllipseControl : ItemControl
+    {
+        public EllipseControl(WorkspaceItem wi) : base(wi) { }
+        public new EllipseItem Item { get { return base.Item as EllipseItem; } }
+        protected override void DrawControl(Graphics g)
+        {
+            using (HatchBrush Brush = new HatchBrush(Item.Hatch, Item.FillColor, Item.BackgroundColor))
+            {
+                Rectangle rect = new Rectangle(new Point(0, 0), Item.Size);
+                g.FillEllipse(Brush, rect);
+            }
+
+            using (Pen Pen = new Pen(Item.LineColor, Item.LineWidth))
+            {
+                Rectangle rect = new Rectangle(new Point(0, 0), Item.Size);
+                g.DrawEllipse(Pen, rect);
+            }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class SelrovoGeneralBaseConfig : SelrovoBaseConfig
+    {
+        public SelrovoGeneralBaseConfig() : base()
+        {
+        }
+    }
+}

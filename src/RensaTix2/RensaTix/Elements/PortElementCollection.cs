@@ -1,0 +1,11 @@
+using Rensatix.Tools;
+
+namespace Rensatix.Elements
+{
+    public class PortElementCollection : CollectionBaseEvent<PortElement>
+    {
+        public PortElementCollection()
+        {
+        }
+    }
+}

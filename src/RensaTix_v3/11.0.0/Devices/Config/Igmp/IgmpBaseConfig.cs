@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class IgmpBaseConfig : BaseConfig
+    {
+        public IgmpBaseConfig() : base()
+        {
+        }
+    }
+}

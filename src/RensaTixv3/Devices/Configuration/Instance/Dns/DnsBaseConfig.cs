@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class DnsBaseConfig : BaseConfig
+    {
+        public DnsBaseConfig() : base()
+        {
+        }
+    }
+}

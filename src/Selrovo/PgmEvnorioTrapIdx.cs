@@ -1,0 +1,17 @@
+namespace Rensatix.Selrovo
+{
+    // PgmTrap data offsets of the board traps (temperature, power supply)
+    public enum PgmEvnorioTrapIdx
+    {
+        PGM_EVNORIO_TRAP_TEMPERATURE_EN = 32,
+        PGM_EVNORIO_TRAP_TEMPERATURE_LIMIT = 33,
+        PGM_EVNORIO_TRAP_POWER_PRIMARY_UNDER_EN = 34,
+        PGM_EVNORIO_TRAP_POWER_PRIMARY_UNDER_LIMIT = 35,
+        PGM_EVNORIO_TRAP_POWER_PRIMARY_OVER_EN = 36,
+        PGM_EVNORIO_TRAP_POWER_PRIMARY_OVER_LIMIT = 37,
+        PGM_EVNORIO_TRAP_POWER_BACKUP_UNDER_EN = 38,
+        PGM_EVNORIO_TRAP_POWER_BACKUP_UNDER_LIMIT = 39,
+        PGM_EVNORIO_TRAP_POWER_BACKUP_OVER_EN = 40,
+        PGM_EVNORIO_TRAP_POWER_BACKUP_OVER_LIMIT = 41
+    }
+}

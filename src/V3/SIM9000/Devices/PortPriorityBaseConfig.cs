@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class PortPriorityBaseConfig : PortBaseConfig
+    {
+        public PortPriorityBaseConfig()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Elements
+{
+    public class Port100FxElement : PortFiberElement
+    {
+        public Port100FxElement()
+        {
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace Rensatix.Forms
+{
+	partial class ConfigIxnerenForm
+	{
+		private System.ComponentModel.IContainer components = null;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private void InitializeComponent()
+		{
+			this.SuspendLayout();
+			// 
+			// ConfigIxnerenForm
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.ClientSize = new System.Drawing.Size(292, 273);
+			this.MaximizeBox = false;
+			this.Name = "ConfigIxnerenForm";
+			this.ShowIcon = false;
+			this.Text = "ConfigIxnerenForm";
+			this.ResumeLayout(false);
+
+		}
+	}
+}

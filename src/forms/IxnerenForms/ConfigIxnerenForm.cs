@@ -1,0 +1,10 @@
+namespace Rensatix.Forms
+{
+	public partial class ConfigIxnerenForm : OkCancelForm
+	{
+		public ConfigIxnerenForm()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,10 @@
+namespace Rensatix.Forms
+{
+	public partial class IxnerenDialogForm : IxnerenForm
+	{
+		public IxnerenDialogForm()
+		{
+			InitializeComponent();
+		}
+	}
+}

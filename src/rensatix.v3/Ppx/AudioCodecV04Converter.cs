@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class AudioCodecV04Converter : PpxEnumConverter
+    {
+        public AudioCodecV04Converter() : base(typeof(AudioCodecV04))
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rensatix.Devices
+{
+    public class PortJumboConverter : PpxEnumConverter
+    {
+        public PortJumboConverter() : base(typeof(PortJumbo))
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+namespace Rensatix.Selrovo
+{
+    public class SelrovoCol
+    {
+        private string colText = "";
+
+        public string ColText
+        {
+            get { return colText; }
+            set { colText = value; }
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Rensatix.Tools;
+
+namespace Rensatix.Items
+{
+    public class WorkspaceItemCollection : CollectionBaseEvent<WorkspaceItem>
+    {
+        public WorkspaceItemCollection()
+        {
+        }
+    }
+}
