@@ -1,6 +1,6 @@
+using System;
 using Rensatix.Items;
 using System.Drawing;
-using System.Drawing.Drawing2D;
 
 namespace Rensatix.Controls
 {
@@ -17,17 +17,17 @@ namespace Rensatix.Controls
         }
         public override bool IsAtPoint(Point p)
         {
+            // distance of the point from the line segment
             Point pt = TransformPoint(p);
             pt.Offset(-Item.Location.X, -Item.Location.Y);
-            using (GraphicsPath gp = new GraphicsPath())
-            {
-                gp.AddLine(Item.PointA, Item.PointB);
-                using (Pen Pen = new Pen(Color.Black, Item.LineWidth + 8))
-                {
-                    gp.Widen(Pen);
-                }
-                return gp.IsVisible(pt);
-            }
+            double dx = Item.PointB.X - Item.PointA.X;
+            double dy = Item.PointB.Y - Item.PointA.Y;
+            double len2 = dx * dx + dy * dy;
+            double t = len2 == 0 ? 0 : ((pt.X - Item.PointA.X) * dx + (pt.Y - Item.PointA.Y) * dy) / len2;
+            t = Math.Max(0, Math.Min(1, t));
+            double ex = Item.PointA.X + t * dx - pt.X;
+            double ey = Item.PointA.Y + t * dy - pt.Y;
+            return Math.Sqrt(ex * ex + ey * ey) <= Item.LineWidth / 2.0 + HandleSize;
         }
         protected override void DrawSelection(Graphics g)
         {
