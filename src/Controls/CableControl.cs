@@ -43,8 +43,7 @@ namespace Rensatix.Controls
 		{
 			GraphicsPath gp = new GraphicsPath();
 			gp.AddLine(Item.PointA, Item.PointB);
-			gp.Widen(new Pen(Color.Black, 10));
-			bool visible = gp.IsVisible(p);
+			bool visible = gp.IsOutlineVisible(p, new Pen(Color.Black, 10));
 			return visible;
 		}
 		protected override void DrawSelection(Graphics g)

@@ -22,6 +22,7 @@ namespace Rensatix.Controls
         private System.ComponentModel.IContainer components = null;
         private List<SelrovoRowIoControlDummy> _children = new List<SelrovoRowIoControlDummy>();
         private bool myUpdate = false;
+        private ListCmbIdDevReg _list;
 
         public ComboParserType ParserType { get; set; }
         public Project Project { get; set; }
@@ -138,6 +139,12 @@ namespace Rensatix.Controls
 
         public void ChangeList(ListCmbIdDevReg l)
         {
+            if (_list != l)
+            {
+                if (_list != null) _list.ItemAdded -= list_ItemAdded;
+                _list = l;
+                _list.ItemAdded += list_ItemAdded;
+            }
             myUpdate = true;
             comboBox1.Items.Clear();
             comboBox1.Items.Add(new CmbIdDevReg() { Text = "---" });
@@ -147,6 +154,11 @@ namespace Rensatix.Controls
             }
             myUpdate = false;
             DoValueChanged();
+        }
+
+        void list_ItemAdded(object sender, EventArgs e)
+        {
+            ChangeList(_list);
         }
 
         private int ParValue(ComboParserType t, CmbIdDevReg c)

@@ -33,6 +33,7 @@ namespace Rensatix.Controls {
         ToolStripMenuItem tsmi_DeviceOnline;
         ToolStripMenuItem tsmi_DeviceDownloadDefault;
         ToolStripMenuItem tsmi_DeviceStatus;
+        ToolStripMenuItem tsmi_DeviceDetails;
         ToolStripMenuItem tsmi_DeviceRestart;
         ToolStripMenuItem changePasswordToolStripMenuItem;
         ToolStripMenuItem changeUserPasswordToolStripMenuItem;
@@ -60,6 +61,7 @@ namespace Rensatix.Controls {
             this.tsmi_DeviceOffline = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_DeviceOnline = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_DeviceStatus = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_DeviceDetails = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_DeviceSyslog = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_Voltage = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_LoadImage = new System.Windows.Forms.ToolStripMenuItem();
@@ -97,6 +99,7 @@ namespace Rensatix.Controls {
             this.cms_Item.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmi_DeviceConfig,
             this.tsmi_DeviceStatus,
+            this.tsmi_DeviceDetails,
             this.tsmi_DeviceSyslog,
             this.tsmi_Voltage,
             this.tsmi_LoadImage,
@@ -157,6 +160,13 @@ namespace Rensatix.Controls {
             this.tsmi_DeviceStatus.Size = new System.Drawing.Size(168, 22);
             this.tsmi_DeviceStatus.Text = MenuStrings.DeviceStatus;
             this.tsmi_DeviceStatus.Click += new System.EventHandler(this.tsmi_DeviceStatus_Click);
+            // 
+            // tsmi_DeviceDetails
+            // 
+            this.tsmi_DeviceDetails.Name = "tsmi_DeviceDetails";
+            this.tsmi_DeviceDetails.Size = new System.Drawing.Size(168, 22);
+            this.tsmi_DeviceDetails.Text = MenuStrings.DeviceDetails;
+            this.tsmi_DeviceDetails.Click += new System.EventHandler(this.tsmi_DeviceDetails_Click);
             // 
             // tsmi_DeviceSyslog
             // 
@@ -1026,7 +1036,10 @@ namespace Rensatix.Controls {
             if (redrawBackground) {
                 DrawGrid(bufGraphicsBackground.Graphics);
             }
+            Matrix zoomMatrix = bufGraphics.Graphics.Transform;
+            bufGraphics.Graphics.ResetTransform();
             bufGraphicsBackground.Render(bufGraphics.Graphics);
+            bufGraphics.Graphics.Transform = zoomMatrix;
             DrawControls(bufGraphics.Graphics);
             DrawCursor(bufGraphics.Graphics);
             Refresh();
@@ -1110,6 +1123,7 @@ namespace Rensatix.Controls {
                 changeUserPasswordToolStripMenuItem.Visible = elem is IxnerenElement;
 
                 tsmi_DeviceStatus.Visible = elem is IxnerenElement;
+                tsmi_DeviceDetails.Visible = elem is IxnerenElement;
                 tsmi_DeviceConfig.Visible = elem is IxnerenElement;
 
                 tsmi_Ping.Visible = elem is DeviceElement;
@@ -1128,6 +1142,7 @@ namespace Rensatix.Controls {
             } else {
                 changePasswordToolStripMenuItem.Visible = false;
                 tsmi_DeviceStatus.Visible = false;
+                tsmi_DeviceDetails.Visible = false;
                 tsmi_DeviceConfig.Visible = false;
                 tsmi_Ping.Visible = false;
                 tsmi_Voltage.Visible = false;
@@ -1512,7 +1527,7 @@ namespace Rensatix.Controls {
                         ef3.LabelText = InfoStrings.EnterNewPasswordAgain;
 
                         if (ef2.ShowDialog() == DialogResult.OK && ef3.ShowDialog() == DialogResult.OK && ef2.Password == ef3.Password && ef2.Password.Length >= 1) {
-                            dev.MonitorDev.ChangePassword(LoginLevelIxnerenDevice.User, ef2.Password);
+                            dev.MonitorDev.ChangePassword(reqLevel, ef2.Password);
                             switch (reqLevel) {
                                 case LoginLevelIxnerenDevice.User:
                                     dev.UserPassword = ef2.Password;

@@ -138,6 +138,15 @@ namespace Rensatix.Resources {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Device Details.
+        /// </summary>
+        internal static string DeviceDetails {
+            get {
+                return ResourceManager.GetString("DeviceDetails", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to Device Restart.
         /// </summary>
         internal static string DeviceRestart {
@@ -206,6 +215,15 @@ namespace Rensatix.Resources {
         internal static string File {
             get {
                 return ResourceManager.GetString("File", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to Export Devices.
+        /// </summary>
+        internal static string ExportDetails {
+            get {
+                return ResourceManager.GetString("ExportDetails", resourceCulture);
             }
         }
         

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Rensatix.Elements;
@@ -46,7 +47,12 @@ namespace Rensatix.Forms
         {
             if (busy) return;
             busy = true;
-            ping.SendAsync(Device.IpAddress, 1000, null);
+            // an address goes as IPAddress: Mono's SendAsync(string) looks the address up in DNS first and throws without a name
+            IPAddress ip;
+            if (IPAddress.TryParse(Device.IpAddress, out ip))
+                ping.SendAsync(ip, 1000, null);
+            else
+                ping.SendAsync(Device.IpAddress, 1000, null);
         }
 
         private void ping_PingCompleted(object sender, PingCompletedEventArgs e)
@@ -75,7 +81,8 @@ namespace Rensatix.Forms
         private void IcmpPingForm_FormClosed(object sender, FormClosedEventArgs e)
         {
             timer1.Stop();
-            ping.SendAsyncCancel();
+            if (busy)   // Mono throws when no send is in progress
+                ping.SendAsyncCancel();
             ping.Dispose();
         }
     }

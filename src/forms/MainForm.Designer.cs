@@ -28,6 +28,7 @@ namespace Rensatix.Forms
 			this.printPreviewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.printWorkspaceToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.printToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.exportDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.printWorkspaceToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem2 = new System.Windows.Forms.ToolStripSeparator();
 			this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -37,6 +38,7 @@ namespace Rensatix.Forms
 			this.cutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.projectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.propertiesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+			this.changeProjectPasswordToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.profilesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.actionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
@@ -126,6 +128,7 @@ namespace Rensatix.Forms
 				this.pageSetupToolStripMenuItem,
 				this.printPreviewToolStripMenuItem,
 				this.printToolStripMenuItem,
+				this.exportDetailsToolStripMenuItem,
 				this.toolStripMenuItem2,
 				this.exitToolStripMenuItem});
 			this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
@@ -196,6 +199,13 @@ namespace Rensatix.Forms
 			this.printToolStripMenuItem.Text = Rensatix.Resources.MenuStrings.Print;
 			this.printToolStripMenuItem.Click += new System.EventHandler(this.printToolStripMenuItem_Click);
 			// 
+			// exportDetailsToolStripMenuItem
+			// 
+			this.exportDetailsToolStripMenuItem.Name = "exportDetailsToolStripMenuItem";
+			this.exportDetailsToolStripMenuItem.Size = new System.Drawing.Size(152, 22);
+			this.exportDetailsToolStripMenuItem.Text = Rensatix.Resources.MenuStrings.ExportDetails;
+			this.exportDetailsToolStripMenuItem.Click += new System.EventHandler(this.exportDetailsToolStripMenuItem_Click);
+			// 
 			// printWorkspaceToolStripMenuItem1
 			// 
 			this.printWorkspaceToolStripMenuItem1.Name = "printWorkspaceToolStripMenuItem1";
@@ -249,6 +259,7 @@ namespace Rensatix.Forms
 			// 
 			this.projectToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
 				this.propertiesToolStripMenuItem,
+				this.changeProjectPasswordToolStripMenuItem,
 				this.profilesToolStripMenuItem,
 				this.actionsToolStripMenuItem,
 				this.toolStripMenuItem3,
@@ -267,6 +278,13 @@ namespace Rensatix.Forms
 			this.propertiesToolStripMenuItem.Size = new System.Drawing.Size(170, 22);
 			this.propertiesToolStripMenuItem.Text = Rensatix.Resources.MenuStrings.Properties;
 			this.propertiesToolStripMenuItem.Click += new System.EventHandler(this.propertiesToolStripMenuItem_Click);
+			// 
+			// changeProjectPasswordToolStripMenuItem
+			// 
+			this.changeProjectPasswordToolStripMenuItem.Name = "changeProjectPasswordToolStripMenuItem";
+			this.changeProjectPasswordToolStripMenuItem.Size = new System.Drawing.Size(170, 22);
+			this.changeProjectPasswordToolStripMenuItem.Text = Rensatix.Resources.MenuStrings.ChangeMasterPassword;
+			this.changeProjectPasswordToolStripMenuItem.Click += new System.EventHandler(this.changeProjectPasswordToolStripMenuItem_Click);
 			// 
 			// profilesToolStripMenuItem
 			// 
@@ -677,6 +695,7 @@ namespace Rensatix.Forms
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem1;
 		private System.Windows.Forms.ToolStripMenuItem newProjectToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem propertiesToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem changeProjectPasswordToolStripMenuItem;
 		private Rensatix.Controls.HelpControl helpControl1;
 		private Rensatix.Controls.EventControl eventControl1;
 		private Rensatix.Controls.DetailControl detailControl1;
@@ -698,6 +717,7 @@ namespace Rensatix.Forms
 		private System.Windows.Forms.ToolStripMenuItem printPreviewToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem printWorkspaceToolStripMenuItem;
 		private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
+		private System.Windows.Forms.ToolStripMenuItem exportDetailsToolStripMenuItem;
 		private System.Windows.Forms.ToolStripSeparator toolStripMenuItem2;
 		private System.Windows.Forms.PrintPreviewDialog printPreviewDialog1;
 		private System.Windows.Forms.ToolStripMenuItem generateHtmlToolStripMenuItem;

@@ -87,6 +87,9 @@ namespace Rensatix.Forms
 		    NewProject();
 			FileNameProject = "";
 			Project.MakeSaved();
+            // Mono raises MouseHover of a tool strip item only where the strip shows item tool tips
+            // (a MenuStrip does not by default); the menu items have no tool tip text, so none shows.
+            menuStrip_Main.ShowItemToolTips = true;
             InstallHelpOnMenu(menuStrip_Main.Items);
 
 		}
@@ -330,6 +333,8 @@ namespace Rensatix.Forms
 				Project.CallDebug(new DebugEvent(String.Format("Error loading project [{0}] ", e.Message)));
                 MessageBox.Show(ErrorStrings.BadPassword);
                 NewProject();
+                FileNameProject = "";
+                Project.MakeSaved();
             }
 		}
 		private void findDevicesToolStripMenuItem_Click(object sender, EventArgs e)

@@ -43,6 +43,7 @@ namespace Rensatix.Profiles
 
         public void VlanDo(DeviceConfigurator dc, DeviceElement del, List<int> vlanIds)
         {
+            if (dc.Ports == null) return; // not a switch
             int cte = dc.Ports.Count;
             for (int sl = 0; sl < dc.Vlan.Count; sl++)
             {
@@ -78,6 +79,7 @@ namespace Rensatix.Profiles
 
         public void PortDo(DeviceConfigurator dc, DeviceElement del, List<int> vlanIds)
         {
+            if (dc.Ports == null) return;
             for (int ip = 0; ip < dc.Ports.Count; ip++)
             {
                 PortAllGroup pg = dc.Ports[ip];

@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 
@@ -170,8 +171,21 @@ namespace DGVPrinterHelper
             StringFormat format = new StringFormat(flags);
             format.Alignment = alignment;
             SizeF size = g.MeasureString(text, font, (int)rect.Width, format);
-            g.DrawString(text, font, Brushes.Black, new RectangleF(rect.X, rect.Y, rect.Width, size.Height), format);
+            FillText(g, text, font, rect, format);
             return size.Height;
+        }
+
+        // Text is filled as a path: Mono's print graphics place DrawString text in points while all else is in
+        // hundredths of an inch, which puts it off its cell; a path goes through the same units as the lines.
+        private void FillText(Graphics g, string text, Font font, RectangleF rect, StringFormat format)
+        {
+            FontFamily family = font.FontFamily;
+            float emSize = font.GetHeight(g) * family.GetEmHeight(font.Style) / family.GetLineSpacing(font.Style);
+            using (GraphicsPath path = new GraphicsPath())
+            {
+                path.AddString(text, family, (int)font.Style, emSize, rect, format);
+                g.FillPath(Brushes.Black, path);
+            }
         }
 
         private string CellText(DataGridViewRow row, int col)
@@ -205,7 +219,7 @@ namespace DGVPrinterHelper
                 if (header)
                     g.FillRectangle(Brushes.LightGray, cell);
                 g.DrawRectangle(Pens.Black, cell.X, cell.Y, cell.Width, cell.Height);
-                g.DrawString(CellText(row, i), font, Brushes.Black, RectangleF.Inflate(cell, -2, -2), format);
+                FillText(g, CellText(row, i), font, RectangleF.Inflate(cell, -2, -2), format);
             }
         }
     }

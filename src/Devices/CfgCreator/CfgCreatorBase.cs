@@ -4,7 +4,7 @@ using System.Linq.Expressions;
 namespace Rensatix.Devices
 {
     // Holds the binder that a device gives its creators (see CfgCreator.SetCfgRW).
-    // SetCfgRW<T> is the form the decompiled creators call (src/CfgCreatorTrapBoardV50.cs): T is not needed to bind.
+    // SetCfgRW<T> is the form that some creators call (src/CfgCreatorTrapBoardV50.cs): T is not needed to bind.
     public class CfgCreatorBase
     {
         protected CfgRW CfgBinder;

@@ -475,6 +475,7 @@ namespace Rensatix.Forms
         {
           if (c is TabControl == false) return;
           TabControl tc = (TabControl)c;
+          if (tc.SelectedTab == null) return; // a port without configs (Eva, Adam)
 
           Rensatix.Help.TabPageSelectedReq tpsr = new Rensatix.Help.TabPageSelectedReq(tc.Name, tc.SelectedTab.Name);
           Project.CallHelpRequest(tpsr);
@@ -488,6 +489,7 @@ namespace Rensatix.Forms
       if (sender is TabControl)
       {
         TabControl tc = (TabControl)sender;
+        if (tc.SelectedTab == null) return;
         TabControl tci = ((TabControl)sender).SelectedTab.Controls.OfType<TabControl>().FirstOrDefault();
         if (tci != null) tc_SelectedIndexChanged(tci, e);
         else
@@ -1700,10 +1702,12 @@ namespace Rensatix.Forms
 
       PinBaseConfig pc = new PinBaseConfig();
       string pinname = BaseConfig.GetMemberName(() => pc.Key);
+      // the columns ordered below are shown although the tabs do not display them
+      string[] shown = { BaseConfig.GetMemberName(() => pc.Index), BaseConfig.GetMemberName(() => pc.PinDevice), BaseConfig.GetMemberName(() => pc.PinName) };
 
       foreach (System.Reflection.PropertyInfo pi in c.GetType().GetProperties())
       {
-        if (pi.GetCustomAttributes(typeof(ValueDoNotDisplayAttribute), true).Length > 0)
+        if (pi.GetCustomAttributes(typeof(ValueDoNotDisplayAttribute), true).Length > 0 && !shown.Contains(pi.Name))
         {
           continue;
         }

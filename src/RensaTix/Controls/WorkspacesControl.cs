@@ -325,6 +325,7 @@ namespace Rensatix.Controls
 
             p.Workspaces.ItemAdded += new EventHandler<ItemEventArg<Items.Workspace>>(Workspaces_ItemAdded);
             p.Workspaces.ItemRemoved += new EventHandler<ItemEventArg<Items.Workspace>>(Workspaces_ItemRemoved);
+            p.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(_project_PropertyChanged);
 
             // Zkusime otevrit otevrene ws 
             foreach (Workspace ws in Project.Workspaces)
@@ -369,6 +370,7 @@ namespace Rensatix.Controls
 
             p.Workspaces.ItemAdded -= new EventHandler<ItemEventArg<Items.Workspace>>(Workspaces_ItemAdded);
             p.Workspaces.ItemRemoved -= new EventHandler<ItemEventArg<Items.Workspace>>(Workspaces_ItemRemoved);
+            p.PropertyChanged -= new System.ComponentModel.PropertyChangedEventHandler(_project_PropertyChanged);
         }
 
 

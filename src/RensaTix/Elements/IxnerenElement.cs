@@ -36,6 +36,7 @@ namespace Rensatix.Elements
             Modification = "";
             Serial = "";
             Version = LastVersion;
+            Lldp = new LldpCableConnection();
         }
 
         /// <summary>

@@ -310,7 +310,7 @@ namespace Rensatix.Forms
 
                 if (year != 0 && year <= 2011 && month <= 10)
                 {
-                    string path = string.Format(@"{0}\fw{1}.xml", FirmwarePath, dev.Serial);
+                    string path = Path.Combine(FirmwarePath, string.Format(@"fw{0}.xml", dev.Serial));
                     dev.FirmwareFilename = path;
                     dev.CanUpdate = File.Exists(path);
                 }
@@ -383,7 +383,7 @@ namespace Rensatix.Forms
                         case ProductIxneren.Device2G10SF:
                             { 
                                 string[] files = Directory.GetFiles(FirmwarePath, @"*.xml");
-                                var datefiles = files.Where(q => q.Contains(string.Format(@"\fw32_{0}_", pp)));
+                                var datefiles = files.Where(q => q.Contains(string.Format(@"{0}fw32_{1}_", Path.DirectorySeparatorChar, pp)));
                                 if(datefiles.Count() > 0)
                                 {
                                     string path = datefiles.First();
@@ -398,7 +398,7 @@ namespace Rensatix.Forms
                         default:
                             {
                                 string[] files = Directory.GetFiles(FirmwarePath, @"*.xml");
-                                var datefiles = files.Where(q => q.Contains(string.Format(@"\fw2_{0}_", pp)));
+                                var datefiles = files.Where(q => q.Contains(string.Format(@"{0}fw2_{1}_", Path.DirectorySeparatorChar, pp)));
                                 if (datefiles.Count() > 0)
                                 {
                                     string path = datefiles.First();

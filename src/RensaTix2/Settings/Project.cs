@@ -369,7 +369,7 @@ namespace Rensatix.Settings
             var p3 = (SMLProject)xmls2.Deserialize(ms2);
             Project sp = new Project();
             sp.LoadProject(p3);
-            sp.SavedStream = ms2;
+            sp.MakeSaved();
             return sp;
         }
 		protected void AddPItems(List<SMLPItem> prj,ref int id, Object o)

@@ -4,15 +4,15 @@ using Rensatix.Resources;
 
 namespace Rensatix.Events
 {
-    public class ContactActiveEvent : Event
+    public class ContactActiveEvent : ElementEvent
     {
         public new ContactElement Contact { get { return 
             (ContactElement)ReadProperty(() => Contact); } set { 
-                WriteProperty(() => Contact, value); } }
+                WriteProperty(() => Contact, value); Element = value; } }
        
         public new bool Active { get { return 
             (bool)ReadProperty(() => Active); } set { 
-                WriteProperty(() => Active, value); } }
+                WriteProperty(() => Active, value); Property = "Active"; } }
         
         public ContactActiveEvent() 
         { 

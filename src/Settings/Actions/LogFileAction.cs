@@ -7,6 +7,11 @@ namespace Rensatix.Actions
 {
     public class LogFileAction : EventAction
     {
+        public LogFileAction()
+        {
+            Filename = "";
+        }
+
         public override void DoAction(Event e)
         {
             try

@@ -356,8 +356,7 @@ namespace Rensatix.Devices {
 					smlitem.Type = item.Value.GetType().FullName;
 					if (item.Value is MacAddr) {
 						smlitem.Value = item.Value.ToString();
-					}
-					if (item.Value is IpAddr) {
+					} else if (item.Value is IpAddr) {
 						smlitem.Value = item.Value.ToString();
 					} else if (item.Value is IpMask) {
 						smlitem.Value = item.Value.ToString();

@@ -6,6 +6,11 @@ namespace Rensatix.Actions
 {
    public class PlaySoundAction : EventAction
    {
+      public PlaySoundAction()
+      {
+         Filename = "";
+      }
+
       public override void DoAction(Event e)
       {
          if (e is UserConfirmEvent)

@@ -37,8 +37,8 @@ namespace Rensatix.Print
         {
             base.printBody(e);
 
-            Bitmap b = new Bitmap(c.Width, c.Height);
             c.Workspace = c.Project.Workspaces[LastPrintedWorkspace];
+            Bitmap b = new Bitmap(c.Width, c.Height);
             c.DrawToBitmap(b, new Rectangle(0, 0, c.Width, c.Height));
 
             int drawingSpaceW = e.MarginBounds.Width;

@@ -111,7 +111,9 @@ namespace Rensatix.Elements
 
             foreach (PortElement pel in Ports)
             {
-                vc.Ports.Add((PortElement)pel.CreateCopy());
+                PortElement pc = (PortElement)pel.CreateCopy();
+                pc.ParentElement = vc;
+                vc.Ports.Add(pc);
             }
 
             return vc; 
