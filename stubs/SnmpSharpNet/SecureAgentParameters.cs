@@ -7,7 +7,7 @@ namespace SnmpSharpNet
 {
     /// <summary>
     /// User-based Security Model parameters of a version 3 request: the engine found by UdpTarget.Discovery,
-    /// the user, and its localized keys (RFC 3414: MD5/SHA1 with HMAC-96; RFC 3826: AES-128 CFB).
+    /// the user, and its localized keys (RFC 3414: MD5/SHA1 with HMAC-96; privacy by PrivacyProtocol).
     /// </summary>
     public class SecureAgentParameters : IAgentParameters
     {
@@ -22,7 +22,7 @@ namespace SnmpSharpNet
         private string _privacySecret = "";
         private byte[] _authKey;
         private byte[] _privKey;
-        private long _salt = new Random().Next();
+        private IPrivacyProtocol _privProtocol;
 
         public SecureAgentParameters()
         {
@@ -42,6 +42,8 @@ namespace SnmpSharpNet
         internal byte[] AuthKey { get { return _authKey; } }
 
         internal byte[] PrivKey { get { return _privKey; } }
+
+        internal IPrivacyProtocol Privacy { get { return _privProtocol; } }
 
         public void authPriv(string userName, AuthenticationDigests authDigest, string authSecret, PrivacyProtocols privProtocol, string privSecret)
         {
@@ -64,10 +66,11 @@ namespace SnmpSharpNet
             _authKey = LocalizeKey(_authenticationSecret);
             if (_privacy == PrivacyProtocols.None)
                 return;
-            if (_privacy != PrivacyProtocols.AES128)
+            _privProtocol = PrivacyProtocol.GetInstance(_privacy);
+            if (_privProtocol == null)
                 throw new SnmpPrivacyException("Privacy protocol " + _privacy + " is not supported");
-            _privKey = new byte[16];
-            Array.Copy(LocalizeKey(_privacySecret), _privKey, 16);
+            using (HashAlgorithm h = NewHash())
+                _privKey = _privProtocol.ExtendShortKey(LocalizeKey(_privacySecret), h);
         }
 
         public bool Valid()
@@ -141,52 +144,6 @@ namespace SnmpSharpNet
         {
             using (HMAC h = _authentication == AuthenticationDigests.MD5 ? (HMAC)new HMACMD5(_authKey) : new HMACSHA1(_authKey))
                 return h.ComputeHash(msg);
-        }
-
-        internal byte[] NextSalt()
-        {
-            long salt = ++_salt;
-            byte[] b = new byte[8];
-            for (int i = 0; i < 8; i++)
-                b[i] = (byte)(salt >> (56 - 8 * i));
-            return b;
-        }
-
-        /// <summary>
-        /// AES-128 in CFB-128 mode, IV = engine boots | engine time | salt (RFC 3826 3.1.2.1).
-        /// </summary>
-        internal byte[] Crypt(byte[] data, int boots, int time, byte[] salt, bool encrypt)
-        {
-            if (salt.Length != 8)
-                throw new SnmpPrivacyException("Invalid privacy parameters");
-            byte[] reg = new byte[16];
-            for (int i = 0; i < 4; i++)
-            {
-                reg[i] = (byte)(boots >> (24 - 8 * i));
-                reg[4 + i] = (byte)(time >> (24 - 8 * i));
-            }
-            salt.CopyTo(reg, 8);
-            byte[] res = new byte[data.Length];
-            byte[] stream = new byte[16];
-            using (Aes aes = Aes.Create())
-            {
-                aes.Mode = CipherMode.ECB;
-                aes.Padding = PaddingMode.None;
-                aes.Key = _privKey;
-                using (ICryptoTransform t = aes.CreateEncryptor())
-                {
-                    for (int off = 0; off < data.Length; off += 16)
-                    {
-                        t.TransformBlock(reg, 0, 16, stream, 0);
-                        for (int i = 0; i < 16 && off + i < data.Length; i++)
-                        {
-                            res[off + i] = (byte)(data[off + i] ^ stream[i]);
-                            reg[i] = encrypt ? res[off + i] : data[off + i];
-                        }
-                    }
-                }
-            }
-            return res;
         }
     }
 }

@@ -34,8 +34,7 @@ namespace SnmpSharpNet
             PrivParams = new byte[0];
             if (priv)
             {
-                PrivParams = Usm.NextSalt();
-                data = AsnType.Str(Usm.Crypt(data, EngineBoots, EngineTime, PrivParams, true));
+                data = AsnType.Str(Usm.Privacy.Encrypt(data, Usm.PrivKey, EngineBoots, EngineTime, out PrivParams));
             }
             byte[] security = AsnType.Tlv(SnmpConstants.SMI_SEQUENCE, AsnType.Str(EngineId), AsnType.Int(EngineBoots), AsnType.Int(EngineTime),
                 AsnType.Str(UserName), AsnType.Str(new byte[auth ? 12 : 0]), AsnType.Str(PrivParams));
@@ -86,7 +85,7 @@ namespace SnmpSharpNet
             {
                 if (Usm == null || Usm.PrivKey == null)
                     throw new SnmpPrivacyException("Encrypted message without the user's privacy key");
-                buf = Usm.Crypt(AsnType.ReadContent(buf, ref pos, SnmpConstants.SMI_STRING), EngineBoots, EngineTime, PrivParams, false);
+                buf = Usm.Privacy.Decrypt(AsnType.ReadContent(buf, ref pos, SnmpConstants.SMI_STRING), Usm.PrivKey, EngineBoots, EngineTime, PrivParams);
                 pos = 0;
             }
             AsnType.ReadHeader(buf, ref pos, SnmpConstants.SMI_SEQUENCE);

@@ -82,7 +82,7 @@ namespace SnmpSharpNet
                 {
                     s.SendTo(data, peer);
                     DateTime end = DateTime.Now.AddMilliseconds(_timeout);
-                    while (DateTime.Now < end)
+                    do
                     {
                         s.ReceiveTimeout = Math.Max(1, (int)(end - DateTime.Now).TotalMilliseconds);
                         EndPoint from = new IPEndPoint(_address.AddressFamily == AddressFamily.InterNetworkV6 ? IPAddress.IPv6Any : IPAddress.Any, 0);
@@ -104,6 +104,7 @@ namespace SnmpSharpNet
                         if (response.MatchId == request.MatchId)
                             return response;
                     }
+                    while (DateTime.Now < end);
                 }
             }
             throw new SnmpException("Request has reached maximum retries");

@@ -12,7 +12,7 @@ namespace Rensatix.Tests
 {
     /// <summary>
     /// Run mode and topology discovery against the stand-ins of MonitorDevices.txt, in the lab (built first, outside it):
-    /// stubs/lab/lab.sh -f tests/Rensatix.Tests/MonitorDevices.txt -e /tmp/ixdev/IxnerenDevice.exe --
+    /// stubs/lab/lab.sh -f tests/Rensatix.Tests/MonitorDevices.txt --
     ///     xvfb-run -a dotnet test Rensatix.sln --no-build --filter "Category=Lab&amp;FullyQualifiedName~Rensatix.Tests.MonitorTests"
     /// </summary>
     [Trait("Category", "Lab")]
@@ -142,12 +142,13 @@ namespace Rensatix.Tests
         }
 
         [Fact]
-        public void DiscoverTopologyDrawsTheCablesTheStandInsReport()
+        public void DiscoverTopologyEndsAndDrawsTheCablesTheStandInsReport()
         {
             // what Project > Discover topology runs (MainForm.toolStripMenuItem5_Click): the dialog closes itself when all are read
             var project = new Project();
             project.Workspaces.Add(new Workspace());
             IxnerenElement[] els = Place(project);
+            project.Elements.Add(new Switch200M214EElement { IpAddress = Net + "15", Version = 44 });   // no neighbours: its walks end too
             new DiscoverTopology(new System.Drawing.Point(400, 300)) { Project = project }.ShowDialog();
             var wc = new Rensatix.Controls.WorkspaceControl { Project = project, Workspace = project.Workspaces[0] };
             wc.CreateTopologyCables(project.Elements.OfType<IxnerenElement>().ToArray());

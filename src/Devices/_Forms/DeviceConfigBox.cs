@@ -65,6 +65,7 @@ namespace Rensatix.Forms
       dd = new DeviceConfigurator(Dev, IsUsbConfig);
       dd.CopyFromDevice(Dev);
       dd.SaveAsDefault();
+      Dev.PropReading -= new DeviceOperation(Dev_PropReading);
     }
 
     void Dev_PropReading(object sender, DeviceOperationEventArgs e)

@@ -138,6 +138,7 @@ namespace Rensatix.Forms
 
             ds.CopyFromDevice(Dev);
             ds.SaveAsDefault();
+            Dev.PropReading -= Dev_PropReading;
         }
 
         //A call-back function and the actual logging.

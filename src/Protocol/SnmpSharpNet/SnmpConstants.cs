@@ -50,16 +50,6 @@ namespace SnmpSharpNet
         Ver3 = 3,
     }
 
-    public enum PrivacyProtocols
-    {
-        None = 0,
-        DES = 1,
-        AES128 = 2,
-        AES192 = 3,
-        AES256 = 4,
-        TripleDES = 5,
-    };
-
     public enum AuthenticationDigests
     {
         None = 0,

@@ -92,6 +92,8 @@ namespace Rensatix.Devices
             while (i < answer.Count)
             {
                 Oid o = new Oid(answer[i].Oid);
+                if (answer[i].Value.Type == SnmpConstants.SMI_ENDOFMIBVIEW)
+                    return false;
                 if (o.Compare(request[i].Oid, o.Length - 1) == 0)
                 {
                 }
