@@ -148,13 +148,15 @@ namespace Rensatix.Tests
             var project = new Project();
             project.Workspaces.Add(new Workspace());
             IxnerenElement[] els = Place(project);
-            project.Elements.Add(new Switch200M214EElement { IpAddress = Net + "15", Version = 44 });   // no neighbours: its walks end too
+            var spare = new Switch200M214EElement { IpAddress = Net + "15", Version = 44 };   // no neighbours: its walks end at endOfMibView
+            project.Elements.Add(spare);
             new DiscoverTopology(new System.Drawing.Point(400, 300)) { Project = project }.ShowDialog();
             var wc = new Rensatix.Controls.WorkspaceControl { Project = project, Workspace = project.Workspaces[0] };
             wc.CreateTopologyCables(project.Elements.OfType<IxnerenElement>().ToArray());
 
             string[] cables = project.Elements.OfType<CableElement>().Select(Ends).OrderBy(x => x).ToArray();
             Assert.Equal(new[] { "11.P1-12.P1", "11.P2-13.P1" }, cables);
+            Assert.Empty(spare.Lldp.Remote);
         }
     }
 }
