@@ -1,7 +1,4 @@
-using System;
 using System.Drawing;
-using System.ComponentModel;
-using System.Windows.Forms;
 using Rensatix.Resources;
 
 namespace Rensatix.Controls
@@ -9,141 +6,28 @@ namespace Rensatix.Controls
     /// <summary>
     /// Size value (Width, Height) of a setting.
     /// </summary>
-    public class SizeValueControl : ValueControl
+    public class SizeValueControl : TwoNumberValueControl
     {
-        private System.Windows.Forms.Label label1;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label3;
-        private System.Windows.Forms.NumericUpDown numericUpDown1;
-        private System.Windows.Forms.NumericUpDown numericUpDown2;
-        private System.ComponentModel.IContainer components = null;
-        bool myUpdate = false;
-
         public SizeValueControl()
         {
-            InitializeComponent();
             label2.Text = Translate.GetControlString("Width");
             label3.Text = Translate.GetControlString("Height");
-            numericUpDown1.ValueChanged += new EventHandler(numericUpDown_ValueChanged);
-            numericUpDown2.ValueChanged += new EventHandler(numericUpDown_ValueChanged);
-            ValueChanged += new PropertyChangedEventHandler(SizeValueControl_ValueChanged);
+            Name = "SizeValueControl";
         }
 
-        protected override void Dispose(bool disposing)
+        protected override bool GetNumbers(object value, out int n1, out int n2)
         {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
+            n1 = n2 = 0;
+            if (!(value is Size)) return false;
+            Size v = (Size)value;
+            n1 = v.Width;
+            n2 = v.Height;
+            return true;
         }
 
-        private void InitializeComponent()
+        protected override object MakeValue(int n1, int n2)
         {
-            this.label1 = new System.Windows.Forms.Label();
-            this.label2 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
-            this.numericUpDown1 = new System.Windows.Forms.NumericUpDown();
-            this.numericUpDown2 = new System.Windows.Forms.NumericUpDown();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown2)).BeginInit();
-            this.SuspendLayout();
-            // 
-            // label1
-            // 
-            this.label1.AutoSize = true;
-            this.label1.Location = new System.Drawing.Point(3, 0);
-            this.label1.Name = "label1";
-            this.label1.Size = new System.Drawing.Size(35, 13);
-            this.label1.TabIndex = 0;
-            this.label1.Text = "label1";
-            // 
-            // label2
-            // 
-            this.label2.AutoSize = true;
-            this.label2.Location = new System.Drawing.Point(3, 18);
-            this.label2.Name = "label2";
-            this.label2.Size = new System.Drawing.Size(14, 13);
-            this.label2.TabIndex = 1;
-            this.label2.Text = "Width";
-            // 
-            // numericUpDown1
-            // 
-            this.numericUpDown1.Location = new System.Drawing.Point(50, 16);
-            this.numericUpDown1.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
-            this.numericUpDown1.Minimum = new decimal(new int[] { 100000, 0, 0, -2147483648 });
-            this.numericUpDown1.Name = "numericUpDown1";
-            this.numericUpDown1.Size = new System.Drawing.Size(70, 20);
-            this.numericUpDown1.TabIndex = 2;
-            // 
-            // label3
-            // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(126, 18);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(14, 13);
-            this.label3.TabIndex = 3;
-            this.label3.Text = "Height";
-            // 
-            // numericUpDown2
-            // 
-            this.numericUpDown2.Location = new System.Drawing.Point(173, 16);
-            this.numericUpDown2.Maximum = new decimal(new int[] { 100000, 0, 0, 0 });
-            this.numericUpDown2.Minimum = new decimal(new int[] { 100000, 0, 0, -2147483648 });
-            this.numericUpDown2.Name = "numericUpDown2";
-            this.numericUpDown2.Size = new System.Drawing.Size(70, 20);
-            this.numericUpDown2.TabIndex = 4;
-            // 
-            // SizeValueControl
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.label1);
-            this.Controls.Add(this.label2);
-            this.Controls.Add(this.numericUpDown1);
-            this.Controls.Add(this.label3);
-            this.Controls.Add(this.numericUpDown2);
-            this.Name = "SizeValueControl";
-            this.Size = new System.Drawing.Size(250, 42);
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown1)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.numericUpDown2)).EndInit();
-            this.ResumeLayout(false);
-            this.PerformLayout();
-        }
-
-        void SizeValueControl_ValueChanged(object sender, PropertyChangedEventArgs e)
-        {
-            if (!(Value is Size)) return;
-            myUpdate = true;
-            Size v = (Size)Value;
-            numericUpDown1.Value = v.Width;
-            numericUpDown2.Value = v.Height;
-            myUpdate = false;
-        }
-
-        private void numericUpDown_ValueChanged(object sender, EventArgs e)
-        {
-            if (myUpdate) return;
-            Value = new Size((int)numericUpDown1.Value, (int)numericUpDown2.Value);
-        }
-
-        protected override void SetDescription(string d)
-        {
-            label1.Text = d;
-        }
-
-        protected override void SetReadOnly(bool r)
-        {
-            numericUpDown1.Enabled = !r;
-            numericUpDown2.Enabled = !r;
-        }
-
-        protected override void ShowDefault(bool def)
-        {
-            if (!def)
-                label1.Font = new Font(label1.Font, FontStyle.Bold);
-            else
-                label1.Font = new Font(label1.Font, FontStyle.Regular);
+            return new Size(n1, n2);
         }
     }
 }
