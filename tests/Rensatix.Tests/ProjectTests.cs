@@ -40,15 +40,28 @@ namespace Rensatix.Tests
                     form.BeginInvoke(new Action(form.Close));
                 if (DateTime.Now - started > TimeSpan.FromSeconds(30)) Application.ExitThread();
             };
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler fail = (s, e) => { error = error ?? e.Exception; };
+            Application.ThreadException += fail;
             timer.Start();
             Application.Run(form);
             timer.Stop();
+            Application.ThreadException -= fail;
+            Assert.Null(error);
         }
 
         static void Click(MainForm form, string item)
         {
             var menu = form.MainMenuStrip.Items.Cast<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>());
             form.BeginInvoke(new Action(menu.Single(m => m.Name == item).PerformClick));
+        }
+
+        // As a click on the canvas does: the focus goes into the workspace's tab page.
+        static void FocusWorkspace(MainForm form)
+        {
+            Func<Control, Control> find = null;
+            find = c => c is Rensatix.Controls.WorkspaceControl ? c : c.Controls.Cast<Control>().Select(find).FirstOrDefault(w => w != null);
+            find(form).Select();
         }
 
         [Fact]
@@ -133,6 +146,7 @@ namespace Rensatix.Tests
             {
                 if (done) return true;
                 form.Project.Elements.Add(new Switch200M214Element());
+                FocusWorkspace(form);
                 Click(form, "newProjectToolStripMenuItem");
                 done = true;
                 return false;
@@ -180,6 +194,7 @@ namespace Rensatix.Tests
                     case 0: Click(form, "changeProjectPasswordToolStripMenuItem"); return false;
                     case 1: form.Project.Name = "Saved"; Click(form, "saveProjectToolStripMenuItem"); return false;
                     case 2:
+                        FocusWorkspace(form);
                         var open = typeof(MainForm).GetMethod("OpenProject", BindingFlags.Instance | BindingFlags.NonPublic);
                         form.BeginInvoke(new Action(() => open.Invoke(form, new object[] { path })));
                         return false;

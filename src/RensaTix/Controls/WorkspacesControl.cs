@@ -359,6 +359,7 @@ namespace Rensatix.Controls
 
         protected override void ProjectUninstall(Rensatix.Settings.Project p)
         {
+            tabControl_Workspaces.Focus();
             tabControl_Workspaces.TabPages.Clear();
 
             foreach (ToolStripItem ti in toolStrip1.Items)
