@@ -233,6 +233,27 @@ namespace Rensatix.Tests
         }
 
         [Fact]
+        public void SyslogListsTheStandInsRecordsNewestFirstWithTheirDatesWholeTimesAndEvents()
+        {
+            var el = Elements()[2];
+            var rows = new List<string>();
+            Action<Form> login = Secrets(new Queue<string>(new[] { "master:mastermaster:mastermaster" }));
+            Run(Placed(el), form => OnElement(form, el, "tsmi_DeviceSyslog_Click"), f =>
+            {
+                if (!(f is DeviceSyslogForm)) login(f);
+                else if ((string)f.GetType().GetField("MyString", Private).GetValue(f) == "DONE")
+                {
+                    var grid = (DataGridView)f.GetType().GetField("dgv_syslog", Private).GetValue(f);
+                    foreach (DataGridViewRow r in grid.Rows)
+                        rows.Add(string.Join(" ", r.Cells["Date"].Value, ((string)r.Cells["Time"].Value).Trim(), r.Cells["Event"].Value));
+                    f.Close();
+                }
+            });
+
+            Assert.Equal(new[] { "11.12.2026 2:51:29 Port 4 link", "10.12.2026 23:59:59 Temperature limit" }, rows);
+        }
+
+        [Fact]
         public void ChangeMasterPasswordOfAPlainDeviceChangesTheMasterPasswordOnly()
         {
             IxnerenElement[] els = Elements();

@@ -129,7 +129,7 @@ namespace Rensatix.Forms
                 try
                 {
                     Date = data.Substring(0, 10);
-                    Time = data.Substring(10, 9);
+                    Time = data.Substring(10, 10);
                     if (data.IndexOf("idx:") == -1)
                         ValueInt = Int32.Parse(data.Substring(data.IndexOf("value:") + 6));
                     else
