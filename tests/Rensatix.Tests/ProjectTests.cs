@@ -59,9 +59,8 @@ namespace Rensatix.Tests
         // As a click on the canvas does: the focus goes into the workspace's tab page.
         static void FocusWorkspace(MainForm form)
         {
-            Func<Control, Control> find = null;
-            find = c => c is Rensatix.Controls.WorkspaceControl ? c : c.Controls.Cast<Control>().Select(find).FirstOrDefault(w => w != null);
-            find(form).Select();
+            var wss = (Rensatix.Controls.WorkspacesControl)typeof(MainForm).GetField("workspacesControl1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            wss.ActiveWorkspaceControl.Select();
         }
 
         [Fact]
