@@ -236,6 +236,7 @@ namespace Rensatix.Forms
                             }
                             catch (Exception ex)
                             {
+                                UserWrite("DOWNLOAD ERROR");
                                 return;
                             }
 
