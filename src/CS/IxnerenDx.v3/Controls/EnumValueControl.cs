@@ -41,7 +41,8 @@ namespace Rensatix.Controls
             myUpdate = true;
 
             // value was ValueDoNotDisplay : special case
-            if (Value.GetType().GetMember(Value.ToString()).SingleOrDefault().GetCustomAttributes(typeof(ValueDoNotDisplayAttribute), false).Length > 0)
+            if (Value.GetType().GetMember(Value.ToString()).SingleOrDefault().GetCustomAttributes(typeof(ValueDoNotDisplayAttribute), false).Length > 0
+                && !this.comboBox1.Items.OfType<TranslatedEnum>().Any(t => object.Equals(t.Value, Value)))
             {
                 TranslatedEnum tte = new TranslatedEnum();
                 tte.Value = (Enum)Value;
