@@ -1,3 +1,5 @@
+using System;
+
 namespace Rensatix.Devices
 {
 	// Egress rate of a 6097 port: EgressDec (port register 9, bits 6:0, bytes)
@@ -47,10 +49,10 @@ namespace Rensatix.Devices
 					if (lm > 0)
 					{
 						if (lm < 1000)
-							lm2 = lm / 64;
+							lm2 = Math.Max(1, lm / 64);
 						else
-							lm2 = lm / 1000;
-						tack2 = (int)((8L * lm2 * 1000000) / (32L * lm));
+							lm2 = Math.Min(127, lm / 1000);
+						tack2 = (int)Math.Min(0xFFFL, (8L * lm2 * 1000000) / (32L * lm));
 					}
 
 					PgmRegSwitch pgmLimit = new PgmRegSwitch(16 + Port, 9, 6, 0);
