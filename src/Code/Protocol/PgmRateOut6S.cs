@@ -33,7 +33,7 @@ namespace Rensatix.Devices
 				case 1:
 					int speedlm = 0;
 					if (tick > 0)
-						speedlm = ((8 * lmt * 1000000) / (32 * tick));
+						speedlm = (int)((8L * lmt * 1000000) / (32L * tick));
 					return speedlm;
 			}
 			return null;
@@ -60,7 +60,7 @@ namespace Rensatix.Devices
 						else
 						{
 							lm2 = lm / 1000;
-							tack2 = (int)(((8 * lm2 * 1000000) / (32 * lm)));
+							tack2 = (int)(((8L * lm2 * 1000000) / (32L * lm)));
 						}
 					}
 
