@@ -344,7 +344,7 @@ namespace Rensatix.Controls {
         }
 
         bool IsKey (KeyEventArgs e, Keys k) {
-            return (e.KeyCode & k) == k;
+            return e.KeyCode == k;
         }
 
         void ModeMove_KeyDown (KeyEventArgs e) {
@@ -1270,6 +1270,7 @@ namespace Rensatix.Controls {
         private void tsmi_DeviceOnline_Click (object sender, EventArgs e) {
             Element elem = SelectedElement;
             IxnerenElement dev = (IxnerenElement)elem;
+            try {
             dev.MonitorConnect();
             LoginLevelIxnerenDevice loginLevel = LoginLevelIxnerenDevice.Unknown;
             bool isPassword = false;
@@ -1364,6 +1365,17 @@ namespace Rensatix.Controls {
                 dev.IpAddress = ias;
             }
             dev.MonitorDisconnect(true);
+            } catch (Exception ex) {
+                try {
+                    dev.MonitorDisconnect(false);
+                } catch {
+                }
+                if (ex is BadPasswordException) {
+                    MessageBox.Show(ErrorStrings.BadPassword);
+                } else {
+                    MessageBox.Show(ErrorStrings.Error);
+                }
+            }
         }
 
         private void tsmi_Voltage_Click(object sender, EventArgs e)
