@@ -195,6 +195,7 @@ namespace Rensatix.Devices
             if (Version >= 38)
             {
                 CfgCreatorSyslogV01 fsyslog = new CfgCreatorSyslogV01();
+                AddFromCreator(fsyslog);
             }
         }
 
