@@ -172,7 +172,7 @@ namespace Rensatix.Devices
         }
         public void CfgPropWrite(BaseConfig c, PropDescriptor pd, object val)
         {
-            object o = val;
+            object o = CfgPropBeforeWrite(val, c, pd);
             OnPropWriting(c, pd.Name);
             CfgRW[c][pd.Name].Write(Con, o);
         }
