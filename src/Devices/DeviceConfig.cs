@@ -66,6 +66,7 @@ namespace Rensatix.Devices
 					
 					do
 						{
+						handler = PropertyChanged_;
 						newHandler = (PropertyChangedEventHandler)System.Delegate.Combine(handler, value);
 						} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref PropertyChanged_, newHandler, handler));
 					}
@@ -76,6 +77,7 @@ namespace Rensatix.Devices
 					
 					do
 						{
+						handler = PropertyChanged_;
 						newHandler = (PropertyChangedEventHandler)System.Delegate.Remove(handler, value);
 						} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref PropertyChanged_, newHandler, handler));
 					}
