@@ -121,6 +121,8 @@ namespace Rensatix.Devices
 				AddFromCreator(cfgCIpWatch_2);
 			}
 
+			_ipWatch = new IpWatchList(Configs);
+
 			Configs.Remove(Configs.OfType<TemperatureBoardStatus>().Single());
 
 			CfgCreatorTemperatureBoardLan485 cfgCTempBoard_1 = new CfgCreatorTemperatureBoardLan485();
