@@ -450,6 +450,7 @@ namespace Rensatix.Devices
 				PropertyChangedEventHandler newHandler;
 				do
 					{
+					handler = PropertyChanged_;
 					newHandler = (PropertyChangedEventHandler)System.Delegate.Combine(handler, value);
 					} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref PropertyChanged_, newHandler, handler));
 				}
@@ -460,6 +461,7 @@ namespace Rensatix.Devices
 				
 				do
 					{
+					handler = PropertyChanged_;
 					newHandler = (PropertyChangedEventHandler)System.Delegate.Remove(handler, value);
 					} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref PropertyChanged_, newHandler, handler));
 				}
@@ -493,6 +495,7 @@ namespace Rensatix.Devices
 				ConfigAccess newHandler;
 				do
 					{
+					handler = ConfigPropertyChanged_;
 					newHandler = (ConfigAccess)System.Delegate.Combine(handler, value);
 					} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<ConfigAccess>(ref ConfigPropertyChanged_, newHandler, handler));
 				}
@@ -502,6 +505,7 @@ namespace Rensatix.Devices
 				ConfigAccess newHandler;
 				do
 					{
+					handler = ConfigPropertyChanged_;
 					newHandler = (ConfigAccess)System.Delegate.Remove(handler, value);
 					} while ((object)handler != (object)System.Threading.Interlocked.CompareExchange<ConfigAccess>(ref ConfigPropertyChanged_, newHandler, handler));
 				}
