@@ -59,7 +59,8 @@ namespace Rensatix.Devices
                     throw new Exception("ProtocolDetected error.");
             }
 
-            SnmpConnected = false;
+            ConnectToSnmp();
+            SnmpConnected = true;
             IsConnected = true;
         }
         public override void Disconnect()
