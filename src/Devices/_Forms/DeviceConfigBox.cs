@@ -1857,6 +1857,8 @@ namespace Rensatix.Forms
       dgv.Refresh();
     }
 
+    bool ApplyFailed = false;
+
     private void btn_Apply_Click(object sender, EventArgs e)
     {
       // new selrovo devices
@@ -1874,8 +1876,10 @@ namespace Rensatix.Forms
       {
         dc.UpdateToDevice(Dev);
       }
-      catch
+      catch (Exception ex)
       {
+        ApplyFailed = true;
+        MessageBox.Show(ex.Message);
         return;
       }
       dc.ClearUpdate();
@@ -1948,7 +1952,13 @@ namespace Rensatix.Forms
 
     private void btn_Ok_Click(object sender, EventArgs e)
     {
+      ApplyFailed = false;
       btn_Apply_Click(sender, e);
+      if (ApplyFailed)
+      {
+        DialogResult = DialogResult.None;
+        return;
+      }
       Close();
     }
 
