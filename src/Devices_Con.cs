@@ -801,6 +801,8 @@ namespace Rensatix.Devices
         {
             foreach (var pa in fcc)
             {
+                if (!ContainsKey(pa.Key))
+                    this[pa.Key] = new Dictionary<string, object>();
                 foreach (var pb in fcc[pa.Key])
                 {
                     this[pa.Key][pb.Key] = pb.Value;
