@@ -92,7 +92,7 @@ namespace Rensatix.Devices
 
 			if (obj.GetType().Equals(typeof(byte[])))
 			{
-				byte[] pb = new byte[((OctetString)t).Length];
+				byte[] pb = new byte[0];
 				if (t.Type == SnmpSharpNet.SnmpConstants.SMI_STRING)
 					pb = ((OctetString)t).ToArray();
 				return pb;
