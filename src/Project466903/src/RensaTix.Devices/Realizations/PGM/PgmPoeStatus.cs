@@ -46,7 +46,7 @@ namespace Rensatix.Devices
                     }
                 case 2:
                     {
-                        num = (BufSend[5] << 8) | BufSend[6];
+                        num = (short)((BufSend[5] << 8) | BufSend[6]);
                         value = num;
                         value = value / 10;
                         if (value > 70) { value = 0; };
