@@ -81,7 +81,11 @@ namespace Rensatix.Devices
 
 		public override int GetHashCode ()
 		{
-			return base.GetHashCode ();
+			int hash = 17;
+			for (int i = 0; i < 6; i++) {
+				hash = unchecked (hash * 31 + MacBytes[i]);
+			}
+			return hash;
 		}
 	}
 }
