@@ -340,8 +340,8 @@ namespace Rensatix.RemapTest
 
             for (int i = 0; i < p.Length; i++)
             {
-                if (i == 0) { p[i] = ((Rem_Input)cbs[i].SelectedItem).Idx; }
-                else if (i == 4) { p[i] = ((Rem_Output)cbs[i].SelectedItem).Idx; }
+                if (i == 0) { p[i] = cbs[i].SelectedItem == null ? -1 : ((Rem_Input)cbs[i].SelectedItem).Idx; }
+                else if (i == 4) { p[i] = cbs[i].SelectedItem == null ? -1 : ((Rem_Output)cbs[i].SelectedItem).Idx; }
                 else { p[i] = cbs[i].SelectedIndex; }
 
                 if (p[i] < 0) { p[i] = 0; }
