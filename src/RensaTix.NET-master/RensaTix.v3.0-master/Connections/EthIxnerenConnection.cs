@@ -1070,6 +1070,15 @@ namespace Rensatix.Devices
                 pdu.VbList.Add(this.SnmpIxnerenConv2Oid(moid), this.SnmpConv2Pdu(obj));
             }
 
+            if (UseSnmp)
+            {
+                if (!this.SnmpConnected)
+                {
+                    this.ConnectToSnmp();
+                    SnmpConnected = true;
+                }
+            }
+
             switch (SnmpVer)
             {
                 case SnmpVersion.Ver2:
