@@ -302,13 +302,17 @@ namespace Rensatix.Forms
             btn_Upgrade.Enabled = false;
             foreach (UpgradeIxnerenDevice dev in Devices)
             {
+                dev.CanUpdate = false;
+                if (dev.Serial == null)
+                    continue;
+
                 int year = int.Parse(dev.Serial.Substring(0, 4));
                 int month = int.Parse(dev.Serial.Substring(4, 2));
                 int no = int.Parse(dev.Serial.Substring(6, 2));
 
                 dev.CanUpdate = false;
 
-                if (year != 0 && year <= 2011 && month <= 10)
+                if (year != 0 && (year < 2011 || (year == 2011 && month <= 10)))
                 {
                     string path = Path.Combine(FirmwarePath, string.Format(@"fw{0}.xml", dev.Serial));
                     dev.FirmwareFilename = path;
@@ -430,7 +434,7 @@ namespace Rensatix.Forms
             int month = int.Parse(d.Serial.Substring(4, 2));
             int no = int.Parse(d.Serial.Substring(6, 2));
 
-            if (year != 0 && year <= 2011 && month <= 10)
+            if (year != 0 && (year < 2011 || (year == 2011 && month <= 10)))
             {
                 return false;
             }
@@ -474,7 +478,7 @@ namespace Rensatix.Forms
 
             foreach (UpgradeIxnerenDevice dev in Devices)
             {
-                if (dev.Serial.Length < 2)
+                if (dev.Serial == null || dev.Serial.Length < 2)
                     continue;
 
                 try
@@ -523,9 +527,14 @@ namespace Rensatix.Forms
                             } break;
                         case DevProtocol.Snmpv3:
                             {
-                                dev.SnmpV3User = @"master";
-                                dev.SnmpV3Auth = @"mastermaster";
-                                dev.SnmpV3Priv = @"mastermaster";
+                                EnterSnmp3Form inputDialog = new EnterSnmp3Form();
+
+                                if (inputDialog.ShowDialog() != DialogResult.OK)
+                                    continue;
+
+                                dev.SnmpV3User = inputDialog.Username;
+                                dev.SnmpV3Auth = inputDialog.Auth;
+                                dev.SnmpV3Priv = inputDialog.Priv;
                             } break;
                         default:
                             {
