@@ -133,6 +133,7 @@ namespace Rensatix.Devices
             for (int i = 0; i < IpWatch.Count; i++)
             {
                 CfgCreatorTrapIpWatch trapIpW = new CfgCreatorTrapIpWatch(i, string.Format("IP Watchdog {0}", i + 1));
+                AddFromCreator(trapIpW);
             }
 
             CfgCreatorTrapBoardV49 trapTrapBoard = new CfgCreatorTrapBoardV49();
