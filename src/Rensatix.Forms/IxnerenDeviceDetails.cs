@@ -29,11 +29,11 @@ namespace Rensatix.Forms
                 details.categoryModifications.TryGetValue(element.Modification, out selectedCategoryModification);
             }
             iPoeSeleted = element.Poe;
-            if (element.Modification != null)
+            if (element.PowerSource != null)
             {
                 details.powerSources.TryGetValue(element.PowerSource, out selectedSource);
             }
-            if (element.Accessories != null) selectedAccessories = element.Accessories;
+            if (element.Accessories != null) selectedAccessories = new Dictionary<string, int>(element.Accessories);
             else selectedAccessories = new Dictionary<string, int>();
         }
 
