@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Rensatix.Devices
@@ -89,7 +90,7 @@ namespace Rensatix.Devices
                         }
                     
                     p1 = (int)((long)bitrate * 1000 * T/3906250);
-                    poc = (int)(stav - (long)bitrate*1000*T/8);
+                    poc = (int)Math.Max(0L, stav - (long)bitrate*1000*T/8);
 
                     break;
                 case 1: konfigure = (bool)o; break;
