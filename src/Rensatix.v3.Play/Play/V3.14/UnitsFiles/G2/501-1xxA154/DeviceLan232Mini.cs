@@ -90,11 +90,15 @@ namespace Rensatix.Devices
                     AddFromCreator(cfgBus2);
                 }
 
+                _buses = new BusList(Configs);
+
                 CfgCreatorEthernetMiniLan232V31 cfgEth1 = new CfgCreatorEthernetMiniLan232V31(0);
                 AddFromCreator(cfgEth1);
 
                 var cfgEth2 = new CfgCreatorEthernetMiniLan232V31(1);
                 AddFromCreator(cfgEth2);
+
+                _eths = new EthernetList(Configs);
 
                 CfgCreatorEthernetSwitchIoV41 cfgEthIo = new CfgCreatorEthernetSwitchIoV41();
                 AddFromCreator(cfgEthIo);
