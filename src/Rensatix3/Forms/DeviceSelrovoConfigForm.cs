@@ -52,6 +52,7 @@ namespace Rensatix.Forms
 		private Dictionary<string,IValueConfig> svc = new Dictionary<string,IValueConfig>();
 		private bool SkipValueChanged = false;
 		private bool WasInformedUser = false;
+		private bool UpdateFailed = false;
 
 		SMLConfig smlOffline;
 		public SMLConfig SmlOffline
@@ -2157,6 +2158,7 @@ namespace Rensatix.Forms
 
 
 
+			UpdateFailed = false;
 			if (Dev == null)
 				return;
 
@@ -2165,8 +2167,10 @@ namespace Rensatix.Forms
 
 				dc.UpdateToDevice(Dev);
 			}
-			catch
+			catch (Exception ex)
 			{
+				UpdateFailed = true;
+				MessageBox.Show(ex.Message);
 				return;
 			}
 
@@ -2235,6 +2239,11 @@ namespace Rensatix.Forms
 		private void btn_Ok_Click(object sender, EventArgs e)
 		{
 			btn_Apply_Click(sender, e);
+			if (UpdateFailed)
+			{
+				DialogResult = DialogResult.None;
+				return;
+			}
 			Close();
 		}
 
