@@ -104,6 +104,8 @@ namespace Rensatix.Selrovo
                 return;
             }
 
+            if (ui_cb_Value.Items.Count == 0) return;
+
             ui_cb_Value.Enabled = true;
             ui_cb_Value.SelectedIndex = 0;
         }
