@@ -77,6 +77,7 @@ namespace Rensatix.Controls
 			propertyGrid_Element.SelectedObject = Project.SelectedElement;
 			propertyGrid_Workspace.SelectedObject = Project.SelectedItem;
 
+			while (tabPage_Front.Controls.Count > 0) tabPage_Front.Controls[0].Dispose();
 			tabPage_Front.Controls.Clear();
 			if (Project.SelectedElement != null)
 			{
