@@ -116,7 +116,7 @@ namespace Rensatix.Devices
                     
                     w2 = (int)((long)charge * 1000 * w1 / 3906250);
 
-                    t1 = (int)(t2 - (long)charge * 1000 * w1 / 8);
+                    t1 = (int)System.Math.Max(0L, t2 - (long)charge * 1000 * w1 / 8);
 
                 break;
                     
