@@ -64,6 +64,7 @@ namespace Rensatix.Resources
             String resource = String.Format("help_{0}", Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
             XDocument doc = null;
             String fileContent = HelpFiles.ResourceManager.GetString(resource);
+            if (fileContent == null) return null;
             TextReader tr = new StringReader(fileContent);
             doc = XDocument.Load(tr);
             try
