@@ -49,10 +49,20 @@ namespace Rensatix.Forms
             busy = true;
             // an address goes as IPAddress: Mono's SendAsync(string) looks the address up in DNS first and throws without a name
             IPAddress ip;
-            if (IPAddress.TryParse(Device.IpAddress, out ip))
-                ping.SendAsync(ip, 1000, null);
-            else
-                ping.SendAsync(Device.IpAddress, 1000, null);
+            try
+            {
+                if (IPAddress.TryParse(Device.IpAddress, out ip))
+                    ping.SendAsync(ip, 1000, null);
+                else
+                    ping.SendAsync(Device.IpAddress, 1000, null);
+            }
+            catch (Exception ex)
+            {
+                busy = false;
+                string line = ex.InnerException != null ? ex.InnerException.Message : ex.Message;
+                listBox1.Items.Add(string.Format("{0:HH:mm:ss} {1}", DateTime.Now, line));
+                listBox1.TopIndex = listBox1.Items.Count - 1;
+            }
         }
 
         private void ping_PingCompleted(object sender, PingCompletedEventArgs e)
