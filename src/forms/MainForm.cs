@@ -75,7 +75,7 @@ namespace Rensatix.Forms
                 isDebug = true;
 
             bool notTranslated = false;
-            switch (Properties.Settings.Default.AppSetting.Language)
+            switch (AppSettings.Language)
             {
                 case Language.Czech: notTranslated = false; break;
                 case Language.Poland: notTranslated = false; break;
