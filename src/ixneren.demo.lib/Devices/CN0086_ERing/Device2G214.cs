@@ -120,7 +120,7 @@ namespace Rensatix.Devices {
                     break;
                 case 1:
                 case 2:
-                    config = new CfgCreatorPort100Fx6097(idx, PortRemap);
+                    config = new CfgCreatorPort1000X6097(idx, PortRemap);
                     break;
             }
             return config;
