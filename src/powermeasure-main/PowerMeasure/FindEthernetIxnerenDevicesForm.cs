@@ -287,6 +287,8 @@ namespace Rensatix.Forms
                 foreach (EthernetIxnerenDevice d in Devices) 
                 {
 
+                    if (d.Device == null)
+                        continue;
                     BackgroundWorker bw = new BackgroundWorker();
                     BwListLldp.Add(bw);
                     d.Device.Lldp.ClearLocalDevice();
@@ -343,7 +345,8 @@ namespace Rensatix.Forms
                 {
                     EthernetIxnerenDevice d = new EthernetIxnerenDevice();
                     d = DeviceList[c.Index];
-                    d.Device.Lldp.ClearRemoteDevices();
+                    if (d.Device != null)
+                        d.Device.Lldp.ClearRemoteDevices();
                     return true;
                 });
             }
