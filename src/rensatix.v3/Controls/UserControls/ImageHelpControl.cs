@@ -38,7 +38,17 @@ namespace Rensatix.Controls
             OpenFileDialog ofd = new OpenFileDialog();
             ofd.Filter = "Images|*.png;*.jpg;*.jpeg;*.gif;*.bmp|All files|*.*";
             if (ofd.ShowDialog() != DialogResult.OK) return;
-            _par.Image = Image.FromFile(ofd.FileName);
+            Image img;
+            try
+            {
+                img = Image.FromFile(ofd.FileName);
+            }
+            catch (OutOfMemoryException)
+            {
+                MessageBox.Show("The selected file is not a valid image.");
+                return;
+            }
+            _par.Image = img;
             pictureBox1.Image = _par.Image;
         }
 
