@@ -32,7 +32,7 @@ namespace Rensatix.Details
                                                  new List<string>() :
                                              (from x in m.Element("Accessories").Elements("Accessory")
                                               select (string)x.Attribute("name")).ToList(),
-                                                 Price = Convert.ToDouble(m.Element("Price") == null ? "0" : m.Element("Price").Value),
+                                                 Price = Convert.ToDouble(m.Element("Price") == null ? "0" : m.Element("Price").Value, System.Globalization.CultureInfo.InvariantCulture),
                                              }).ToDictionary(x => x.ModificationName),
                                                 };
 
