@@ -21,7 +21,7 @@ namespace Rensatix.Details
                                                     Price = Convert.ToDouble(e.Element("Price") != null ? e.Element("Price").Value : "0", CultureInfo.InvariantCulture),
                                                     Image = e.Element("Image") != null ? (string)e.Element("Image") : "",
                                                     Radio = e.Element("Radio") != null ? Convert.ToBoolean(e.Element("Radio").Value) : false,
-                                                    Input = Convert.ToDouble(e.Element("Input") != null ? e.Element("Input").Value : "0"),
+                                                    Input = Convert.ToDouble(e.Element("Input") != null ? e.Element("Input").Value : "0", CultureInfo.InvariantCulture),
                                                     MinTemperature = Convert.ToInt32(e.Element("MinTemperature") != null ? e.Element("MinTemperature").Value : "0"),
                                                     MaxTemperature = Convert.ToInt32(e.Element("MaxTemperature") != null ? e.Element("MaxTemperature").Value : "0"),
                                                     Details = e.Element("Details") != null ? Convert.ToBoolean(e.Element("Details").Value) : false,
