@@ -34,7 +34,7 @@ namespace Rensatix.Devices
             switch (What)
             {
                 case 1:
-                    if (cmds[1] > 0) return true; else return false;
+                    if ((cmds[1] & 1) != 0) return true; else return false;
                 case 2:
                     int p = cmds[2];
                     return p;
