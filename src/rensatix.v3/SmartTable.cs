@@ -457,7 +457,7 @@ namespace Rensatix.Devices
 
     public bool Advertise1000Hdx
     {
-      get { return (bool)ReadProperty(() => Advertise100Hdx); }
+      get { return (bool)ReadProperty(() => Advertise1000Hdx); }
       set { WriteProperty(() => Advertise1000Hdx, value); }
     }
 
