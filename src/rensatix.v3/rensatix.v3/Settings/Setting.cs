@@ -56,7 +56,9 @@ namespace Rensatix.Settings
 
         public object Clone()
         {
-            return (this.MemberwiseClone());
+            Setting newSetting = (Setting)this.MemberwiseClone();
+            newSetting.PropData = new Dictionary<string, object>(this.PropData);
+            return (newSetting);
         }
 
         public virtual Setting CreateCopy()
