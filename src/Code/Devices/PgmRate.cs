@@ -98,7 +98,7 @@ namespace Rensatix.Devices
 						rTXPlcRate = 10;
 					else if (rate < 1000000) rTXPlcRate = 1;
 					rTXPlcBurst = (int) ((rate*1000L*rTXPlcRate/3906250L));
-					rTxPlcMaxRateLo = (int) (rTxPlcMaxRateHi - (rate*1000L*rTXPlcRate/8L));
+					rTxPlcMaxRateLo = (int) System.Math.Max(0L, rTxPlcMaxRateHi - (rate*1000L*rTXPlcRate/8L));
 					break;
 				case 1:
 					rTxPlcEn = (bool) o;
