@@ -18,7 +18,7 @@ namespace Rensatix.Details
                                                 {
                                                     Name = (string)e.Element("Name"),
                                                     Poe = (bool)e.Element("Poe"),
-                                                    Input = Convert.ToDouble(e.Element("Input") != null ? e.Element("Input").Value : "0"),
+                                                    Input = Convert.ToDouble(e.Element("Input") != null ? e.Element("Input").Value : "0", System.Globalization.CultureInfo.InvariantCulture),
                                                     MinTemperature = Convert.ToInt32(e.Element("MinTemperature") != null ? e.Element("MinTemperature").Value : "0"),
                                                     MaxTemperature = Convert.ToInt32(e.Element("MaxTemperature") != null ? e.Element("MaxTemperature").Value : "0"),
                                                     Modifications = e.Element("Modifications") == null ?
