@@ -1397,7 +1397,11 @@ namespace Rensatix.Controls {
         private void tsmi_LoadActive_Click(object sender, EventArgs e)
         {
             if (openFileDialog_Image.ShowDialog() == DialogResult.OK) {
-                (SelectedItem as UserReleItem).LoadFileActive(openFileDialog_Image.FileName);
+                try {
+                    (SelectedItem as UserReleItem).LoadFileActive(openFileDialog_Image.FileName);
+                } catch (ArgumentException) {
+                    MessageBox.Show(ErrorStrings.Error);
+                }
             }
         }
 
@@ -1405,13 +1409,24 @@ namespace Rensatix.Controls {
         {
             if (openFileDialog_Image.ShowDialog() == DialogResult.OK)
             {
-                (SelectedItem as UserReleItem).LoadFileInactive(openFileDialog_Image.FileName);
+                try
+                {
+                    (SelectedItem as UserReleItem).LoadFileInactive(openFileDialog_Image.FileName);
+                }
+                catch (ArgumentException)
+                {
+                    MessageBox.Show(ErrorStrings.Error);
+                }
             }
         }
 
         private void tsmi_LoadImage_Click(object sender, EventArgs e) {
             if (openFileDialog_Image.ShowDialog() == DialogResult.OK) {
-                (SelectedItem as UserImageItem).LoadFile(openFileDialog_Image.FileName);
+                try {
+                    (SelectedItem as UserImageItem).LoadFile(openFileDialog_Image.FileName);
+                } catch (ArgumentException) {
+                    MessageBox.Show(ErrorStrings.Error);
+                }
             }
         }
 

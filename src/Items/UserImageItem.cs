@@ -53,6 +53,7 @@ namespace Rensatix.Items
 
         public void LoadFile(string fileName)
         {
+            Image i = new Bitmap(fileName);
             FileStream fs = new FileStream(fileName, FileMode.Open, FileAccess.Read);
             int length = (int)fs.Length;
             byte[] buffer = new byte[length];
@@ -61,7 +62,6 @@ namespace Rensatix.Items
             ImageBuffer = buffer;
 
             float w, h;
-            Image i = new Bitmap(fileName);
             w = i.Size.Width;
             h = i.Size.Height;
             h = h * 100 / w;
