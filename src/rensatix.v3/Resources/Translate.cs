@@ -14,7 +14,9 @@ namespace Rensatix.Resources
 
         public static void SetLanguageDefault()
         {
-            switch (Properties.Settings.Default.AppSetting.Language)
+            Rensatix.Settings.Language language = Rensatix.Settings.Language.English;   // MainForm's fallback when the stored settings can't be read
+            try { language = Properties.Settings.Default.AppSetting.Language; } catch { }
+            switch (language)
             {
                 case Rensatix.Settings.Language.Czech:
                     Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("cs");
