@@ -153,6 +153,8 @@ namespace Rensatix.Tests
 
             Mouse(wc1, new Point(102, 102), true);
             Assert.Same(devices[0], project.SelectedElement);
+            Raise(wc1, "OnKeyDown", new KeyEventArgs(Keys.OemPeriod));   // its key code holds Delete's bits
+            Assert.Equal(2, ws1.Items.Count);
             Raise(wc1, "OnKeyDown", new KeyEventArgs(Keys.Delete));
             Assert.Single(ws1.Items);
             Assert.Contains(devices[0], project.Elements.OfType<DeviceElement>());
