@@ -200,11 +200,12 @@ namespace Rensatix.Tests
             {
                 foreach (IxnerenElement el in els)
                     OnElement(form, el, "tsmi_DeviceDownload_Click");
+                OnElement(form, els[0], "tsmi_DeviceOnline_Click");
                 OnElement(form, els[0], "ChangePasswordDialog", LoginLevelIxnerenDevice.User);
-            }, Secrets(new Queue<string>(new[] { "wrong", "wrong", "master:wrongwrong:mastermaster", "wrong" })));
+            }, Secrets(new Queue<string>(new[] { "wrong", "wrong", "master:wrongwrong:mastermaster", "wrong", "wrong" })));
 
             string bad = Resources.ErrorStrings.BadPassword;
-            Assert.Equal(new[] { bad, bad, bad, Resources.ErrorStrings.IncorrectPassword }, messages);
+            Assert.Equal(new[] { bad, bad, bad, bad, Resources.ErrorStrings.IncorrectPassword }, messages);
             Assert.All(els, el => Assert.Null(el.DeviceConfig));
             Assert.Equal("ixneren", els[0].UserPassword);
             els[0].MonitorConnectUser();    // the user password still holds
