@@ -110,22 +110,32 @@ namespace Rensatix.Tests
                 .GetField("tsmi_DeviceDetails", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wc);
 
             List<string> sources = null;
-            bool clicked = false, answered = false, closing = false;
+            string source = null;
+            int clicks = 0, answers = 0;
             RunUntilClosed(host, () =>
             {
-                if (!clicked && host.Visible)
+                var dlg = Application.OpenForms.OfType<IxnerenDeviceDetails>().FirstOrDefault();
+                if (clicks == answers && dlg == null && host.Visible && clicks < 3)
                 {
-                    clicked = true;
+                    if (++clicks == 3)
+                    {
+                        host.BeginInvoke(new Action(host.Close));
+                        return;
+                    }
+                    if (clicks == 2)
+                    {
+                        source = sw.PowerSource;
+                        sw.PowerSource = null;   // a modification without a power source, as the dialog leaves it when none is chosen
+                    }
                     host.BeginInvoke(new Action(menuItem.PerformClick));
                 }
-                var dlg = Application.OpenForms.OfType<IxnerenDeviceDetails>().FirstOrDefault();
-                if (answered && dlg == null && !closing)
+                if (clicks == answers || dlg == null || !dlg.Visible) return;
+                if (++answers == 2)
                 {
-                    closing = true;
-                    host.BeginInvoke(new Action(host.Close));
+                    All(dlg).OfType<NumericUpDown>().Single(n => (string)n.Tag == "Holder").Value = 3;
+                    All(dlg).OfType<Button>().Single(b => b.Text == "Cancel").PerformClick();
+                    return;
                 }
-                if (answered || dlg == null || !dlg.Visible) return;
-                answered = true;
                 // each choice fills the panels the next one is in
                 All(dlg).OfType<RadioButton>().Single(r => r.Text == "BOX").Checked = true;
                 All(dlg).OfType<RadioButton>().Single(r => r.Name == "poeSelectedRadio").Checked = true;
@@ -139,7 +149,8 @@ namespace Rensatix.Tests
             Assert.Equal(new[] { TextStrings.None, "TRF-24100T" }, sources);
             Assert.Equal("BOX", sw.Modification);
             Assert.Equal(2, sw.Poe);
-            Assert.Equal("TRF-24100T", sw.PowerSource);
+            Assert.Equal("TRF-24100T", source);
+            Assert.Equal(2, answers);   // opened again without a power source; its Cancel leaves the accessories
             Assert.Equal(2, sw.Accessories["Holder"]);
         }
 
