@@ -54,5 +54,27 @@ namespace Rensatix.Tests
             Assert.Equal("Lab", openedName);
             Assert.True(saveAsked);
         }
+
+        [Fact]
+        public void MainFormStartsWhenTheStoredSettingsCannotBeRead()
+        {
+            var settings = Rensatix.Properties.Settings.Default;
+            settings.AppSetting = settings.AppSetting ?? new AppSetting();
+            settings.Save();
+            string file = new DirectoryInfo(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData))
+                .GetFiles("user.config", SearchOption.AllDirectories).OrderBy(f => f.LastWriteTimeUtc).Last().FullName;
+            string stored = File.ReadAllText(file);
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><configuration><userSettings><broken");
+            settings.Reload();
+            try
+            {
+                new MainForm().Dispose();
+            }
+            finally
+            {
+                File.WriteAllText(file, stored);
+                settings.Reload();
+            }
+        }
     }
 }
