@@ -1,4 +1,4 @@
-namespace Rensatix.DXF
+namespace Rensatix.DXF.GroupCodes
 {
 	class DxfGCEntities : DxfGC
 	{

@@ -1,0 +1,8 @@
+namespace Rensatix.DXF
+{
+	class DxfGCEntities : DxfGC
+	{
+		public override int Code { get { return 2; } }
+		public override string Value { get { return "ENTITIES"; } }
+	}
+}
