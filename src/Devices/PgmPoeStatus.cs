@@ -17,7 +17,7 @@ namespace Rensatix.Devices
         protected override object ReadObject()
         {
             List<byte> BufSend = new List<byte>();
-            BufSend.Add((byte)81);
+            BufSend.Add((byte)Navigator.ControlCodes.PGM_MGMT_PD_IF_RD);
             BufSend.Add((byte)3);
             BufSend.Add((byte)Port);
             Con.ExchangePacket(BufSend);

@@ -22,7 +22,7 @@ namespace Rensatix.Devices
         {
             List<byte> tx = new List<byte>();
 
-            tx.Add((byte)0x5D);
+            tx.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_RD);
             tx.Add((byte)Slot);
             tx.Add((byte)Port);
             tx.Add((byte)0);
@@ -69,7 +69,7 @@ namespace Rensatix.Devices
         {
             List<byte> tx = new List<byte>();
 
-            tx.Add((byte)0x5D);
+            tx.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_RD);
             tx.Add((byte)Slot);
             tx.Add((byte)Port);
             tx.Add((byte)0);
@@ -152,7 +152,7 @@ namespace Rensatix.Devices
                Vals[7] |= (1 << 0) | (1 << 1) | (1 << 2);
 
                tx.Clear();
-               tx.Add((byte)0x5C);
+               tx.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_WR);
                tx.Add((byte)Slot);
                tx.Add((byte)Port);
                tx.Add((byte)0);

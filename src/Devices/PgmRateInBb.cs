@@ -19,7 +19,7 @@ namespace Rensatix.Devices
         protected override object ReadObject()
         {
             List<byte> pol = new List<byte>();
-            pol.Add(0x5d);
+            pol.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_RD);
             pol.Add((byte)Slot);
             pol.Add((byte)Port);
             pol.Add(0);
@@ -48,7 +48,7 @@ namespace Rensatix.Devices
         protected override void WriteObject(object o)
         {
             List<byte> pol = new List<byte>();
-            pol.Add(0x5d);
+            pol.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_RD);
             pol.Add((byte)Slot);
             pol.Add((byte)Port);
             pol.Add(0);
@@ -115,7 +115,7 @@ namespace Rensatix.Devices
             d[7] |= 7;
 
             pol.Clear();
-            pol.Add(0x5c);
+            pol.Add((byte)Navigator.ControlCodes.PGM_RATE_LIMIT_POLICING_WR);
             pol.Add((byte)Slot);
             pol.Add((byte)Port);
             pol.Add(0);
