@@ -124,16 +124,14 @@ namespace Rensatix.Devices
 
             try
             {
-                VbCollection answer = new VbCollection();
-                answer = device.Con.SnmpGet(request);
+                VbCollection answer = device.Con.SnmpGet(request);
                 SetLocalDevice(answer);
             }
             catch (Exception v)
             {
                 if (v is SnmpErrorStatusException)
                 {
-                    SnmpErrorStatusException anon1 = new SnmpErrorStatusException();
-                    anon1 = (SnmpErrorStatusException)v;
+                    SnmpErrorStatusException error = (SnmpErrorStatusException)v;
                 }
                 return false;
             }

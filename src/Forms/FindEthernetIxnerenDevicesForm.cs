@@ -343,8 +343,7 @@ namespace Rensatix.Forms
             {
                 dgv_Devices.Rows.OfType<DataGridViewRow>().All(c =>
                 {
-                    EthernetIxnerenDevice d = new EthernetIxnerenDevice();
-                    d = DeviceList[c.Index];
+                    EthernetIxnerenDevice d = DeviceList[c.Index];
                     if (d.Device != null)
                         d.Device.Lldp.ClearRemoteDevices();
                     return true;

@@ -9,10 +9,6 @@ namespace SnmpSharpNet
         private int _errorStatus;
         private int _errorIndex;
 
-        public SnmpErrorStatusException() : base("Agent responded with an error")
-        {
-        }
-
         public SnmpErrorStatusException(string msg, int status, int index) : base(msg)
         {
             _errorStatus = status;
