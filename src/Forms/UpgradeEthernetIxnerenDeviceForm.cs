@@ -310,8 +310,6 @@ namespace Rensatix.Forms
                 int month = int.Parse(dev.Serial.Substring(4, 2));
                 int no = int.Parse(dev.Serial.Substring(6, 2));
 
-                dev.CanUpdate = false;
-
                 if (year != 0 && (year < 2011 || (year == 2011 && month <= 10)))
                 {
                     string path = Path.Combine(FirmwarePath, string.Format(@"fw{0}.xml", dev.Serial));
