@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueDecimalPointAttribute : Attribute
     {
-        private int anv;
+        private int decimalPlaces;
 
         public ValueDecimalPointAttribute(int m)
         {
@@ -13,8 +13,8 @@ namespace Rensatix.Attributes
 
         public int DecimalPlaces
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return decimalPlaces; }
+            set { decimalPlaces = value; }
         }
     }
 }

@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueIncValueAttribute : Attribute
     {
-        private int anv;
+        private int incValue;
 
         public ValueIncValueAttribute(int m)
         {
@@ -13,8 +13,8 @@ namespace Rensatix.Attributes
 
         public int IncValue
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return incValue; }
+            set { incValue = value; }
         }
     }
 }

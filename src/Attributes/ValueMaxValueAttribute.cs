@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueMaxValueAttribute : Attribute
     {
-        private int anv;
+        private int maxValue;
 
         public ValueMaxValueAttribute(int m)
         {
@@ -18,8 +18,8 @@ namespace Rensatix.Attributes
 
         public int MaxValue
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return maxValue; }
+            set { maxValue = value; }
         }
     }
 }

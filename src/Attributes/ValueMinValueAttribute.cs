@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueMinValueAttribute : Attribute
     {
-        private int anv;
+        private int minValue;
 
         public ValueMinValueAttribute(int m)
         {
@@ -18,8 +18,8 @@ namespace Rensatix.Attributes
 
         public int MinValue
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return minValue; }
+            set { minValue = value; }
         }
     }
 }

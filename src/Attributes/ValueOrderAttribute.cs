@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueOrderAttribute : Attribute
     {
-        private int anv;
+        private int order;
 
         public ValueOrderAttribute(int m)
         {
@@ -13,8 +13,8 @@ namespace Rensatix.Attributes
 
         public int Order
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return order; }
+            set { order = value; }
         }
     }
 }

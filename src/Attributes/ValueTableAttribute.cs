@@ -4,7 +4,7 @@ namespace Rensatix.Attributes
 {
     public class ValueTableAttribute : Attribute
     {
-        private int anv;
+        private int table;
 
         public ValueTableAttribute(int m)
         {
@@ -13,8 +13,8 @@ namespace Rensatix.Attributes
 
         public int Table
         {
-            get { return anv; }
-            set { anv = value; }
+            get { return table; }
+            set { table = value; }
         }
     }
 }

@@ -10,18 +10,18 @@ namespace Rensatix.Devices
     #region Data type extensions
     public class MultiBool: ICloneable
     {
-        bool zf;
-        string zh;
+        bool _value;
+        string _name;
 
         public bool Value
         {
-            get { return zf; }
-            set { zf = value; }
+            get { return _value; }
+            set { _value = value; }
         }
         public string Name
         {
-            get { return zh; }
-            set { zh = value; }
+            get { return _name; }
+            set { _name = value; }
         }
 
         public object Clone()

@@ -3,18 +3,18 @@ namespace Rensatix.Devices
     public class InputEzsConfig : IndexConfig
     {
 
-        private string afs;
+        private string _ezsName;
         [Rensatix.Attributes.ValueDoNotDisplay]
         public string EzsName
         {
             get
             {
-                return afs;
+                return _ezsName;
             }
                            
             set
             {
-                afs = value;
+                _ezsName = value;
             }
         }
 

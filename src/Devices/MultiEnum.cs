@@ -4,18 +4,18 @@ namespace Rensatix.Devices
 {
     public class MultiEnum: ICloneable
     {
-        Enum ze;
-        string zh;
+        Enum _value;
+        string _name;
 
         public Enum Value
         {
-            get { return ze; }
-            set { ze = value; }
+            get { return _value; }
+            set { _value = value; }
         }
         public string Name
         {
-            get { return zh; }
-            set { zh = value; }
+            get { return _name; }
+            set { _name = value; }
         }
 
         public object Clone()

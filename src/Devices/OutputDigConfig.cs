@@ -3,18 +3,18 @@ namespace Rensatix.Devices
     public class OutputDigConfig : IndexConfig
     {
 
-        private string dgn;
+        private string _digName;
         [Rensatix.Attributes.ValueDoNotDisplay]
         public string DigName
         {
             get
             {
-                return dgn;
+                return _digName;
             }
 
             set
             {
-                dgn = value;
+                _digName = value;
             }
         }
 

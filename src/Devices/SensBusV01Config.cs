@@ -11,10 +11,10 @@ namespace Rensatix.Devices
 
     public class SensIndexBaseConfig : SensBaseConfig, IIndexConfig
     {
-        private int xi;
+        private int _index;
 
         [ValueDoNotDisplay]
-        public int Index { get => xi; set => xi = value; }
+        public int Index { get => _index; set => _index = value; }
 
         [ValueDoNotDisplay]
         public override string Key => $"{base.Key}[{Index}]";

@@ -9,7 +9,7 @@ namespace Rensatix.Events
 {
     public class Event : Settings.Setting, IProject
     {
-        private Project sq= null;
+        private Project _project= null;
         private DateTime _time = DateTime.Now;
 
 
@@ -22,7 +22,7 @@ namespace Rensatix.Events
         /// </summary>
         [XmlIgnore]
         [Browsable(false)]
-        public Project Project { get => sq; set => sq = value; }
+        public Project Project { get => _project; set => _project = value; }
 
         /// <summary>
         /// Čas události

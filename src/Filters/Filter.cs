@@ -29,7 +29,7 @@ namespace Rensatix.Filters
             return String.Format("{0}", GetType().Name);
         }
 
-        Project sp;
+        Project _project;
 
         [XmlIgnore]
         [Browsable(false)]
@@ -37,12 +37,12 @@ namespace Rensatix.Filters
         {
             set
             {
-                sp = value;
+                _project = value;
             }
 
             get
             {
-                return sp;
+                return _project;
             }
         }
     }

@@ -86,11 +86,11 @@ namespace Rensatix.Forms
             base.WndProc(ref msg);
         }
 
-        private Project wr;
+        private Project _project;
         public Project Project
         {
-            get { return wr; }
-            set { wr = value; }
+            get { return _project; }
+            set { _project = value; }
         }
 
         private Device _device;

@@ -19,7 +19,7 @@ namespace Rensatix.Forms
         private BackgroundWorker bw;
         private bool bwBusy;
         private Device _device;
-        private IxnerenElement ada;
+        private IxnerenElement _element;
         private string MyString = "";
         private List<string> syslogRows = new List<string>();
         public DeviceSyslogForm()
@@ -48,7 +48,7 @@ namespace Rensatix.Forms
             bw.RunWorkerAsync();
             UserWrite("READING");
         }
-        public IxnerenElement Sel { get { return ada; } set { ada = value; } }
+        public IxnerenElement Sel { get { return _element; } set { _element = value; } }
         public Device Dev { get { return _device; } set { _device = value; } }
 
         private void bw_DoWork(object sender, DoWorkEventArgs e)

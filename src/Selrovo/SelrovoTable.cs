@@ -10,10 +10,10 @@ namespace Rensatix.Selrovo
 {
     public class SelrovoTable : Setting, IProject
     {
-        Project act;
-        string acu;
-        int acv;
-        SelrovoRows acw;
+        Project _project;
+        string _tabName;
+        int _version;
+        SelrovoRows _rows;
 
         public SelrovoTable() : base()
         {
@@ -26,26 +26,26 @@ namespace Rensatix.Selrovo
         [XmlIgnore]
         public Project Project
         {
-            get { return act; }
-            set { act = value; }
+            get { return _project; }
+            set { _project = value; }
         }
 
         public string TabName
         {
-            get { return acu; }
-            set { acu = value; }
+            get { return _tabName; }
+            set { _tabName = value; }
         }
 
         public int Version
         {
-            get { return acv; }
-            set { acv = value; }
+            get { return _version; }
+            set { _version = value; }
         }
 
         public SelrovoRows Rows
         {
-            get { return acw; }
-            set { acw = value; }
+            get { return _rows; }
+            set { _rows = value; }
         }
     }
 
