@@ -17,7 +17,7 @@ using Xunit;
 namespace Rensatix.Tests
 {
     /// <summary>
-    /// [io-jobs]: remap rows, Selrovo devices and the LAN-IO of Run mode. The lab tests run against the stand-ins of
+    /// The I/O jobs: remap rows, Selrovo devices and the LAN-IO of Run mode. The lab tests run against the stand-ins of
     /// IoJobsDevices.txt:
     /// stubs/lab/lab.sh -f tests/Rensatix.Tests/IoJobsDevices.txt -e IxnerenDevice.exe -- dotnet test ... --filter FullyQualifiedName~Rensatix.Tests.IoJobsTests
     /// </summary>
