@@ -78,6 +78,9 @@ namespace SnmpSharpNet
             EndPoint peer = new IPEndPoint(_address, _port);
             using (Socket s = new Socket(_address.AddressFamily, SocketType.Dgram, ProtocolType.Udp))
             {
+                // a port of its own: Mono marks every socket SO_REUSEADDR, and one that shares the port of another
+                // (the connection's own socket) may have its answer delivered there
+                s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, false);
                 for (int attempt = 0; attempt <= _retry; attempt++)
                 {
                     s.SendTo(data, peer);
