@@ -62,7 +62,7 @@ namespace Rensatix.Controls
 				valueReadOnly = false;
 			}
 
-			SetReadOnly(false);
+			SetReadOnly(ReadOnly);
 
             myUpdate = false;
         }

@@ -234,6 +234,31 @@ namespace Rensatix.Tests
         }
 
         [Fact]
+        public void DeviceStatusKeepsItsValuesReadOnlyAfterARefresh()
+        {
+            var el = Elements()[0];
+            var enabled = new List<bool>();
+            Run(Placed(el), form => OnElement(form, el, "tsmi_DeviceStatus_Click"), f =>
+            {
+                if (!(f is DeviceStatusForm) || enabled.Count > 0) return;
+                var tabs = (TabControl)f.GetType().GetField("tabControl1", Private).GetValue(f);
+                TabPage ports = tabs.TabPages.Cast<TabPage>().First(p => p.Tag is TabControl && Enums(p).Any());
+                tabs.SelectedTab = ports;
+                f.GetType().GetMethod("btn_Refresh_Click", Private).Invoke(f, new object[] { null, EventArgs.Empty });
+                enabled.AddRange(Enums(((TabControl)ports.Tag).SelectedTab).Select(c => ((Control)typeof(EnumValueControl).GetField("comboBox1", Private).GetValue(c)).Enabled));
+                f.Close();
+            });
+
+            Assert.NotEmpty(enabled);
+            Assert.All(enabled, Assert.False);
+        }
+
+        static IEnumerable<EnumValueControl> Enums(Control c)
+        {
+            return c.Controls.Cast<Control>().SelectMany(x => x is EnumValueControl ? new[] { (EnumValueControl)x } : Enums(x));
+        }
+
+        [Fact]
         public void SyslogListsTheStandInsRecordsNewestFirstWithTheirDatesWholeTimesAndEvents()
         {
             var el = Elements()[2];
