@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Rensatix.Devices
@@ -54,12 +55,12 @@ namespace Rensatix.Devices
 					{
 						if (lm < 1000)
 						{
-							lm2 = lm/ 64;
-							tack2 = (int)(((8 * lm2 * 1000000) / (32 * lm)));
+							lm2 = Math.Max(1, lm/ 64);
+							tack2 = (int)Math.Min(0xFFF, ((8 * lm2 * 1000000) / (32 * lm)));
 						}
 						else
 						{
-							lm2 = lm / 1000;
+							lm2 = Math.Min(127, lm / 1000);
 							tack2 = (int)(((8L * lm2 * 1000000) / (32L * lm)));
 						}
 					}

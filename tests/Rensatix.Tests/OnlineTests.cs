@@ -231,6 +231,30 @@ namespace Rensatix.Tests
             Assert.Equal("Gate 2", again.MonitorDev.Basic.Description);
             again.MonitorDev.Basic.Description = "Gate";
             again.MonitorDisconnect(true);
+
+            // an egress limit below 64 is set to the rate asked for, not switched off
+            Assert.Equal(63, WrittenEgressLimit(63));
+            Assert.Equal(0, WrittenEgressLimit(0));
+        }
+
+        static int WrittenEgressLimit(int limit)
+        {
+            var el = Elements()[2];
+            el.MonitorConnect();
+            el.MonitorLoginSnmpV3("master", "mastermaster", "mastermaster");
+            var dc = new DeviceConfigurator(el.MonitorDev);
+            dc.CopyFromDevice(el.MonitorDev);
+            dc.SaveAsDefault();
+            dc.Configs.OfType<PortRateOut6097Config>().First().Limit = limit;
+            dc.UpdateToDevice(el.MonitorDev);
+            el.MonitorDisconnect(true);
+
+            var again = Elements()[2];
+            again.MonitorConnect();
+            again.MonitorLoginSnmpV3("master", "mastermaster", "mastermaster");
+            int read = again.MonitorDev.Configs.OfType<PortRateOut6097Config>().First().Limit;
+            again.MonitorDisconnect(true);
+            return read;
         }
 
         [Fact]
