@@ -245,7 +245,7 @@ namespace Rensatix.Devices
 							{
 							si.Value = i.Value.ToString();
 							}
-						if(i.Value is IpAddr)
+						else if(i.Value is IpAddr)
 							{
 							si.Value = i.Value.ToString();
 							}
@@ -313,6 +313,10 @@ namespace Rensatix.Devices
 							else if(t.Equals(typeof(IpMask)))
 								{
 								val = IpMask.Parse(w.Value);
+								}
+							else if(t.Equals(typeof(MacAddr)))
+								{
+								val = MacAddr.Parse(w.Value);
 								}
 							else if(t.Equals(typeof(MultiBools)))
 								{
