@@ -44,6 +44,61 @@ namespace Rensatix.Devices
                     b.Add(0x11);    // Phy
 
                     break;
+
+                // PortVlan6097Bb6S
+                case 6:
+                case 7:
+                    b.Add(0x51);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x09);
+                    break;
+                case 8:
+                case 9:
+                case 10:
+                case 11:
+                    b.Add(0x51);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x04);
+                    break;
+                // PortAtu6097Bb6S
+                case 17:
+                    b.Add(0x53);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x04);
+                    break;
+                case 18:
+                    b.Add(0x53);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x06);
+                    break;
+                // PortRateIn6097Bb6S
+                case 19:
+                    b.Add(0x53);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x08);
+                    break;
+                // PortVlan6097Bb6S
+                case 33:
+                case 34:
+                case 35:
+                    b.Add(0x53);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x07);
+                    break;
+                case 36:
+                case 37:
+                case 38:
+                    b.Add(0x53);
+                    b.Add((byte)Slot);
+                    b.Add((byte)Port);
+                    b.Add(0x08);
+                    break;
             }
 
             this.Con.ExchangePacket(b);

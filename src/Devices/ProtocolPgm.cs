@@ -326,6 +326,63 @@ namespace Rensatix.Devices
                     buf.Add((byte)Port);
                     buf.Add(0x11);
                     break;
+
+                case 6:
+                case 7:
+                    buf.Add(0x51);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x09);
+                    break;
+
+                case 8:
+                case 9:
+                case 10:
+                case 11:
+                    buf.Add(0x51);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x04);
+                    break;
+
+                case 17:
+                    buf.Add(0x53);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x04);
+                    break;
+
+                case 18:
+                    buf.Add(0x53);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x06);
+                    break;
+
+                case 19:
+                    buf.Add(0x53);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x08);
+                    break;
+
+                case 33:
+                case 34:
+                case 35:
+                    buf.Add(0x53);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x07);
+                    break;
+
+                case 36:
+                case 37:
+                case 38:
+                    buf.Add(0x53);
+                    buf.Add((byte)Slot);
+                    buf.Add((byte)Port);
+                    buf.Add(0x08);
+                    break;
             }
 
             Con.ExchangePacket(buf);
